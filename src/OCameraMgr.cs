@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class OCameraMgr : MonoBehaviour {
+	
+	public static Camera cameraGUI;
+	public static Camera cameraGame;
+	public static Camera cameraMain;
+	
+	/// <summary>
+	/// Uses the fixed size from OGameMgr; setOrthographicSize replaces it with a size based on
+	/// resolution.
+	/// </summary>
+	public static void SetupCamera() {
+		cameraMain = Camera.main;
+		if(cameraMain) {
+			cameraMain.orthographicSize = OGameMgr.CAMERA_SIZE;
+		}
+		
+	}
+	
+	public static void setOrthographicSize() {
+		
+		string resolutionName = OResolutionHandler.getResolutionName();
+		Vector2 resolution = OResolutionHandler.getTargetResolution(resolutionName);
+		
+		//Camera Dimensions(Width, Height in Unit)				
+		float screenHeight;
+		float PIXELS_TO_UNITS = OGameMgr.PIXELS_TO_UNITS;
+		if(Screen.orientation == ScreenOrientation.Portrait || Screen.orientation == ScreenOrientation.PortraitUpsideDown)
+			screenHeight = resolution.y;
+		else
+			screenHeight = resolution.x;
+				
+		// Orthographic size is half the visible height in units, e.g. a 1136-pixel height at 100
+		// pixels per unit gives 5.68.
+		float ORTHOGRAPHIC_SIZE = (((screenHeight/2)/PIXELS_TO_UNITS));
+		// Needs SetupCamera to have run first, or cameraMain is null.
+		cameraMain.orthographicSize =  ORTHOGRAPHIC_SIZE;
+		
+		
+	}
+
+}
