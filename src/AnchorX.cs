@@ -1,0 +1,6 @@
+public enum AnchorX
+{
+	Left,
+	Center,
+	Right
+}

@@ -1,0 +1,6 @@
+public enum AnchorY
+{
+	Top,
+	Center,
+	Bottom
+}

@@ -1,0 +1,6 @@
+public enum DownloadState
+{
+	WAITING,
+	EXECUTING,
+	DONE
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine's Debug log (engine stand-in; no engine runs here): writes to standard output.
+using System;
+
+namespace UnityEngine
+{
+	public sealed class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+		public static void LogWarning(object message, Object context) { LogWarning(message); }
+		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+		public static void LogError(object message, Object context) { LogError(message); }
+		public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
+	}
+}

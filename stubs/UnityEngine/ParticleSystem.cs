@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine's ParticleSystem: keeps whether it plays (engine stand-in; nothing is drawn).
+namespace UnityEngine
+{
+	public sealed class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Clear() { }
+	}
+}

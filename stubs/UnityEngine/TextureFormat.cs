@@ -1,0 +1,5 @@
+// Stand-in for the Unity engine's TextureFormat (engine stand-in; no engine runs here).
+namespace UnityEngine
+{
+	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+}
