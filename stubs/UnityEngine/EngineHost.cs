@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { s_scenes[name] = build; }
 
-		public static bool HasScene(string name) { return name != null && s_scenes.ContainsKey(name); }
+		internal static bool HasScene(string name) { return name != null && s_scenes.ContainsKey(name); }
 
 		// Immediate load: every root object not kept by DontDestroyOnLoad is destroyed, then the scene is built.
 		public static void LoadScene(string name)
