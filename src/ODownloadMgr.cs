@@ -67,9 +67,8 @@ public class ODownloadMgr : Singleton <ODownloadMgr> {
 				task.m_curState = DownloadState.DONE;
 			}
 			else if(task.IsTaskFail ()){
-				// The state stays EXECUTING, so a task that keeps failing is never re-executed
-				// here and its request count does not grow.
-				task.m_curState = DownloadState.EXECUTING;
+				// A failed task waits to be executed again, until the failsafe above stops it.
+				task.m_curState = DownloadState.WAITING;
 			}
 			break;
 			
