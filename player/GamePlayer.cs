@@ -17,6 +17,14 @@ public static class GamePlayer
 	// Prefabs by Resources path; each builder fills the prefab root it is given.
 	public static readonly Dictionary<string, Action<GameObject>> Prefabs = Chunks.Registry();
 
+	static GamePlayer()
+	{
+		MenuScenes.Register(Scenes, Prefabs);
+		StageScenes.Register(Scenes, Prefabs);
+		ServiceScenes.Register(Scenes, Prefabs);
+		ComponentScenes.Register(Scenes, Prefabs);
+	}
+
 	static string s_before;
 
 	// Registers the scenes and prefabs on a clean engine, loads the scene and runs a frame.
