@@ -45,7 +45,7 @@ static class Chunks
 		return go;
 	}
 
-	// A chunk 10 units high below its pivot: two walls, a checkpoint marker and the end objects; R01 and R02 carry more.
+	// A chunk 10 units high below its pivot: two walls, a checkpoint marker, a bot turner and the end objects; R01 and R02 carry more.
 	static void Chunk(GameObject root, string id)
 	{
 		Segment seg = root.AddComponent<Segment>();
@@ -57,6 +57,7 @@ static class Chunks
 		GameObject cp = Marker("CheckpointMarker", root, -9f);
 		seg.checkpointMarker = cp.AddComponent<CheckpointMarker>();
 		seg.checkpointMarker.markerSprite = Make.Art("CheckpointSprite", cp, 0f, 0f).gameObject;
+		Marker("Turner", root, -4f).AddComponent<Turner>().gameObject.AddComponent<TurnerMarker>();
 		seg.endObjects = Make.Obj("EndObjects", root, 0f, 0f).AddComponent<EndObjects>();
 		seg.endObjects.endMarker = Make.Art("EndMarker", seg.endObjects.gameObject, 0f, 0f).gameObject;
 		if (id == "R01")

@@ -47,7 +47,7 @@ public static class GamePlayer
 		return Print();
 	}
 
-	// One command: press NAME, touch NAME, key NAME, wait SECONDS, quit. Returns the screen print.
+	// One command: press NAME, drag NAME TO_NAME, touch NAME, key NAME, wait SECONDS, quit. Returns the screen print.
 	public static string Do(string command)
 	{
 		string[] parts = command.Trim().Split(new[] { ' ' }, 2);
@@ -60,6 +60,7 @@ public static class GamePlayer
 		double seconds;
 		if (verb == "quit") return "";
 		if (verb == "press") note = Press(arg);
+		else if (verb == "drag") note = Drag(arg);
 		else if (verb == "touch") note = Touch(arg);
 		else if (verb == "key" && Enum.TryParse(arg, true, out key))
 		{
@@ -84,6 +85,27 @@ public static class GamePlayer
 		if (Camera.main == null) return "no camera\n";
 		Input.SetMousePosition(Camera.main.WorldToScreenPoint(go.transform.position));
 		Input.SetMouseButton(0, true);
+		EngineHost.Step();
+		Input.SetMouseButton(0, false);
+		EngineHost.Step();
+		EngineHost.Step();
+		return "";
+	}
+
+	// A drag: button down on the first object, ten frames moving to where the second one is, then up there.
+	static string Drag(string arg)
+	{
+		string[] names = arg.Split(' ');
+		GameObject from = Find(names[0]), to = names.Length > 1 ? Find(names[1]) : null;
+		if (from == null || to == null) return "no visible objects " + arg + "\n";
+		Vector3 a = Camera.main.WorldToScreenPoint(from.transform.position), b = Camera.main.WorldToScreenPoint(to.transform.position);
+		Input.SetMousePosition(a);
+		Input.SetMouseButton(0, true);
+		for (int i = 1; i <= 10; i++)
+		{
+			EngineHost.Step();
+			Input.SetMousePosition(Vector3.Lerp(a, b, i / 10f));
+		}
 		EngineHost.Step();
 		Input.SetMouseButton(0, false);
 		EngineHost.Step();
@@ -136,7 +158,21 @@ public static class GamePlayer
 		{
 			TextMesh text = go.GetComponent<TextMesh>();
 			if (text != null && go.activeInHierarchy && text.text != "") sb.Append("label ").Append(go.name).Append(": ").Append(text.text).Append('\n');
+			else if (go.activeInHierarchy && Glyphs(go) != "") sb.Append("label ").Append(go.name).Append(": ").Append(Glyphs(go)).Append('\n');
 		}
 		return sb.ToString();
+	}
+
+	// The text of a sprite-font label (OGUIHelper): children named by their character, each showing the sprite named by its code.
+	static string Glyphs(GameObject go)
+	{
+		string s = "";
+		foreach (Transform t in go.transform)
+		{
+			SpriteRenderer r = t.GetComponent<SpriteRenderer>();
+			if (t.name.Length != 1 || r == null || r.sprite == null || r.sprite.name != ((int)t.name[0]).ToString()) return "";
+			s += t.name;
+		}
+		return s;
 	}
 }

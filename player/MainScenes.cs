@@ -17,7 +17,7 @@ static class MainScenes
 		Make.Buttons(Make.Popup<DebugPopup>("DebugPopup", null).gameObject, "Btn_Setting", "Btn_Leaderboard", "Btn_Store", "Btn_Credits");
 	}
 
-	static void Settings(GameObject parent)
+	public static void Settings(GameObject parent)
 	{
 		SettingsPopup s = Make.Popup<SettingsPopup>("SettingsPopup", parent);
 		s.m_SFX = Make.Toggle("ToggleButtonSFX", s.gameObject);
@@ -55,7 +55,6 @@ static class MainScenes
 		gm.wallRoot = Make.Obj("WallRoot", scene, 0f, 0f);
 		gm.startMarker = Make.Obj("StartMarker", scene, 0f, 2f).transform;
 		gm.endMarker = Make.Obj("EndMarker", scene, 0f, 60f).transform;
-		gm.m_label = sg.m_label = Make.Label("Score", scene, 0f, 9f);
 		sg.m_labelWaypoint = Make.Label("WaypointCount", scene, 3f, 9f);
 		sg.m_labelDebug = Make.Label("DebugLabel", scene, -3f, 9f);
 		gm.m_messageLabel = Make.Label("Message", scene, 0f, 7f);
@@ -126,10 +125,12 @@ static class MainScenes
 		{
 			GameObject panel = Make.Art("TutorialPanel" + i, ui, 0f, 0f).gameObject;
 			Make.Button("Btn_ChangeDir", panel, 0f, -9f);
+			Make.Label("TutorialText" + i, panel, 0f, 4f, "TUTORIAL " + i);
 			gm.m_tutorialObject.Add(Hidden(panel));
 		}
 		GameObject hud = Make.Obj("HUD", ui, 0f, 0f);
 		gm.m_hudObject = hud;
+		gm.m_label = sg.m_label = Make.Label("Score", hud, 0f, 9f);
 		gm.input.changeDirBtn = Make.Button("Btn_ChangeDir", hud, 0f, -9f).gameObject;
 		gm.input.pauseBtn = gm.m_pauseButton = Make.Button("Btn_Pause", hud, -5f, 10f).gameObject;
 		Make.Button("Btn_Settings", hud, 5f, 10f);

@@ -181,6 +181,8 @@ public class Character : MonoBehaviour {
 			_rigidbody.velocity = new Vector3(0.89443f * direction * speed, 0.44721f * speed, 0);
 		
 
+		charPosList.Add(new CharPosInfo(_transform.position, direction));
+
 		// Every successful turn is one point.
 		GameManager.instance.AddScore();
 		return direction;

@@ -6,6 +6,7 @@ using UnityEngine;
 public class EndlessGameManager : GameManager
 {
 	public SegmentManager segmentManager;
+	public EndlessWallManager endlessWallManager;
 
 	void Awake(){
 			GameManager.instance = this;
@@ -22,11 +23,11 @@ public class EndlessGameManager : GameManager
 		// bGameOver is set after Kill, which has already disabled the collider.
 		bGameOver = true;
 		Singleton<OGameMgr>.Instance.ShowPopup("GameOverScene", true);
-		StartCoroutine(GameOverRoutine());
 	}
 
 	protected override void Reset(){
 		segmentManager.Reset ();
+		endlessWallManager.Reset ();
 		electrocuteBlackout.SetActive(false);
 		bGameOver = false;
 		// The character is reset before the camera. The camera reads the character's position and

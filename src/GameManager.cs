@@ -563,6 +563,10 @@ public class GameManager : MonoBehaviour
 		bGameOver = false;
 		
 		character.Reset();
+		if ( pursuerManager != null )
+			pursuerManager.Reset();
+		if ( wallManager != null && wallManager.gameObject.activeSelf )
+			wallManager.Reset();
 		camCharFollow.Reset(false);
 
 		bGameWon = false;

@@ -13,6 +13,8 @@ public class LevelManager : Singleton<LevelManager>
 
 	private void Awake()
 	{
+		// Kept across loads: the stage chosen in StageSelectScene is played in GameScene.
+		DontDestroyOnLoad(gameObject);
 		m_levelList = new List<Level>();
 		PreloadLevelData();
 
@@ -31,7 +33,7 @@ public class LevelManager : Singleton<LevelManager>
 				+ ( (l.m_deathsAchieved) ? 1 : 0 ) + ","
 				+ ( (l.m_starboxAchieved) ? 1 : 0 ) + ","
 				+ ( (l.m_deaths ) );
-			
+			Singleton<ODBMgr>.Instance.setString( ODBKeys.LEVEL_INFO + i, levelInfo );
 			i++;
 		}
 	}
@@ -52,15 +54,25 @@ public class LevelManager : Singleton<LevelManager>
 		return m_levelList[m_currentLevel-1];
 	}
 
+	// Winning the last level unlocks none, but its stars are still saved.
 	public void UnlockLevel( int number )
 	{
-		m_levelList[number-1].m_levelLocked = false;
+		if ( number <= m_levelList.Count )
+			m_levelList[number-1].m_levelLocked = false;
 		SaveLevelInfo();
 	}
 	
+	// Reads back the record SaveLevelInfo stores; without one, level 1 (number 0) starts unlocked.
 	private void AddLevel( int levelNumber, string[] levelDesign )
 	{
-		m_levelList.Add( new Level ( levelNumber, levelDesign ) );
+		Level level = new Level ( levelNumber, levelDesign );
+		string[] info = Singleton<ODBMgr>.Instance.getString( ODBKeys.LEVEL_INFO + levelNumber, (levelNumber == 0) ? "0,0,0,0,0" : "1,0,0,0,0" ).Split(',');
+		level.m_levelLocked = info[0] == "1";
+		level.m_levelFinished = info[1] == "1";
+		level.m_deathsAchieved = info[2] == "1";
+		level.m_starboxAchieved = info[3] == "1";
+		level.m_deaths = int.Parse( info[4] );
+		m_levelList.Add( level );
 	}
 	
 	// Builds a randomized chunk design for a level.

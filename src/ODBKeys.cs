@@ -11,6 +11,7 @@ public class ODBKeys
 	public const string DID_RATE_US			= "DID_RATE_US";
 	public const string FINISH_TUTORIAL		= "FINISH_TUTORIAL";
 	public const string IS_APP_FIRST_OPEN	= "IS_APP_FIRST_OPEN";
+	public const string LEVEL_INFO			= "LEVEL_INFO_";	// + level index: locked,finished,deaths achieved,starbox achieved,deaths
 	public const string MUSIC_ON			= "MUSIC_ON";
 	public const string REVIVE_COUNT		= "REVIVE_COUNT";
 	public const string SFX_ON				= "SFX_ON";

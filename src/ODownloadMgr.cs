@@ -126,6 +126,8 @@ public class ODownloadMgr : Singleton <ODownloadMgr> {
 	
 	
 	void Start () {
+		// Kept across scene loads, so the queue and its refresh go on in every scene.
+		DontDestroyOnLoad(gameObject);
 		OnAppOpen();
 	}
 	

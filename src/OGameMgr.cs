@@ -151,9 +151,10 @@ public class OGameMgr : Singleton<OGameMgr>
 		
 		Application.LoadLevel(sceneName);
 		
-		// Registered popups belong to the old scene. The new scene's popups register again through
-		// AddPopup.
+		// Registered popups and the popup stack belong to the old scene. The new scene's popups
+		// register again through AddPopup.
 		m_popupList.Clear();
+		m_popupStack.Clear();
 	}
 	
 	public void PopScene()
@@ -165,6 +166,7 @@ public class OGameMgr : Singleton<OGameMgr>
 		}
 		m_sceneStack.Pop();
 		m_popupList.Clear();
+		m_popupStack.Clear();
 		Application.LoadLevel(m_sceneStack.Peek());
 	}
 	

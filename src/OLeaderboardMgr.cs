@@ -3,8 +3,9 @@ using System.Collections;
 
 /// <summary>
 /// Keeps the leaderboards of OLeaderboardKeys by name. Scores wait until
-/// updateScoreToServerAndGameCenter sends them under the Facebook user; loadFBLeaderboards fills
-/// every leaderboard's entries (user id to OLeaderboardEntry) from the game service.
+/// updateScoreToServerAndGameCenter sends them under the Facebook user to the game server and the
+/// game service; loadFBLeaderboards fills every leaderboard's entries (user id to
+/// OLeaderboardEntry) from the game service.
 /// </summary>
 public class OLeaderboardMgr : Singleton<OLeaderboardMgr>
 {
@@ -56,6 +57,8 @@ public class OLeaderboardMgr : Singleton<OLeaderboardMgr>
 			return;
 		}
 		
+		// The game server keeps the user's scores in one object of the class LEADERBOARD.
+		OParseHandler.Instance.saveObject("LEADERBOARD", m_scoresToUpload);
 		string fbUserID = ODBMgr.Instance.getString("FB_USERID", "NOFB");
 		foreach(string leaderboardName in m_scoresToUpload.Keys)
 		{

@@ -10,6 +10,12 @@ public class ORemoteConfigMgr : Singleton<ORemoteConfigMgr>
 {
 	private Hashtable m_config;
 	
+	void Awake()
+	{
+		// The downloaded config is kept across scene loads.
+		DontDestroyOnLoad(gameObject);
+	}
+	
 	public void SetConfig(string text)
 	{
 		m_config = TSVReader.ParseToDictWithType(text);

@@ -96,6 +96,11 @@ public class WaypointManager : MonoBehaviour {
 			waypoint.pursuerCharPosIndexList = GameManager.instance.pursuerManager.GetCharPosIndices();
 			waypoint.pursuerPosList = GameManager.instance.pursuerManager.GetCharPosAll();
 		}
+		if(GameManager.instance.wallManager != null)
+		{
+			waypoint.wallCount = GameManager.instance.wallManager.GetWaypointWallCount();
+			waypoint.currentWallIndex = GameManager.instance.wallManager.GetWaypointWallIndex();
+		}
 		
 		// add way point to list
 		waypointList.Add(waypoint);
