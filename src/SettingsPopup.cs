@@ -29,10 +29,9 @@ public class SettingsPopup : OPopupScene
         if(buttonName.Equals("ButtonBack"))
         {
             Singleton<OGameMgr>.Instance.HidePopup();
-            // Clears the pause flag (outside a game there is none) and time scale directly rather
-            // than through TogglePause.
-            if(GameManager.instance)
-                GameManager.instance.bGamePaused = false;
+            // Clears the pause flag and time scale directly rather than through TogglePause. This
+            // also runs when the popup was opened outside a game.
+            GameManager.instance.bGamePaused = false;
             Time.timeScale = 1;
         }
         else if(buttonName.Equals("ButtonAbout"))

@@ -179,6 +179,11 @@ public class ComponentTests
 		GamePlayer.Boot("ScrollingUV");
 		Assert.Contains("label CloudsReadout: offset 0.77", GamePlayer.Do("wait 0.5"));
 		Assert.Contains("label GradientReadout: texture 512x256", GamePlayer.Boot("GradientTextureGenerator"));
+		Screen.width = 320;
+		string narrow = GamePlayer.Boot("GradientTextureGenerator");
+		Screen.width = 640;
+		Assert.Contains("label GradientReadout: no texture", narrow);
+		Assert.Null(GameObject.Find("Gradient"));
 		Assert.Contains("label ArrowReadout: state Blink", GamePlayer.Boot("AnimateOnEnable"));
 		GamePlayer.Boot("RepositionOnTouch");
 		Assert.Contains("label CursorReadout: at 3,4", GamePlayer.Do("press Target"));

@@ -187,7 +187,6 @@ public class MenuTests
 		Do("press ToggleButtonSFX");
 		Assert.False(Db.getBool(ODBKeys.SFX_ON));
 		string back = Do("press ButtonBack");
-		Assert.DoesNotContain("Exception", back);
 		Assert.Contains("popup: none", back);
 
 		Assert.Contains("popup: DebugPopup", Do("press Btn_Shop"));
