@@ -1,4 +1,4 @@
-// The player's driver: the scene and prefab registry, Boot, the typed commands and the screen print.
+// Stand-in for the engine's player (no engine runs here). The driver: the scene and prefab registry, Boot, the typed commands and the screen print.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

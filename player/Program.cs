@@ -1,4 +1,4 @@
-// The player's console: boots a scene (default SHome), then runs one typed command a line until quit or end of input.
+// Stand-in for the engine's player (no engine runs here). The console: boots a scene (default SHome), then runs one typed command a line until quit or end of input.
 using System;
 
 static class Program
