@@ -14,6 +14,7 @@ static class Program
 			if (line == "quit") break;
 			Console.WriteLine("> " + line);
 			Console.Write(GamePlayer.Do(line));
+			if (UnityEngine.Application.quitRequested) break;
 		}
 	}
 }

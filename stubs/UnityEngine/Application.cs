@@ -23,6 +23,9 @@ namespace UnityEngine
 		public static AsyncOperation LoadLevelAsync(string levelName) { return EngineHost.RequestLoad(levelName); }
 
 		public static void OpenURL(string url) { Console.WriteLine("Application.OpenURL: " + url); }
-		public static void Quit() { Console.WriteLine("Application.Quit"); }
+		public static void Quit() { Console.WriteLine("Application.Quit"); quitRequested = true; }
+
+		// Stand-in only: the player ends once the game has asked to quit.
+		public static bool quitRequested { get; internal set; }
 	}
 }

@@ -162,6 +162,7 @@ namespace UnityEngine
 			s_pendingOp = null;
 			LoadedScene = null;
 			Time.Reset();
+			Application.quitRequested = false;
 			Input.Reset();
 		}
 

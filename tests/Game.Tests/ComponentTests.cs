@@ -114,6 +114,7 @@ public class ComponentTests
 
 		GamePlayer.Boot("HomeScreenInputManager");
 		Assert.Contains("Application.Quit", Do("press Btn_Quit"));
+		Assert.True(Application.quitRequested);
 		Assert.Equal(0.9f, GameObject.Find("Btn_Quit").transform.localScale.x, 3);
 		GamePlayer.Do("wait 0.1");
 		Assert.Equal(1f, GameObject.Find("Btn_Quit").transform.localScale.x);
