@@ -47,27 +47,6 @@ static class ComponentScenes
 		return s.Trim();
 	}
 
-	static GameObject Hidden(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
-	// The runner: sprite with animator, a child collider tagged CharCollider, a rigidbody.
-	static Character Runner()
-	{
-		GameObject go = Make.Obj("Character", null, 0f, 2f);
-		go.AddComponent<Rigidbody2D>();
-		Character ch = go.AddComponent<Character>();
-		ch.sprite = Make.Art("CharSprite", go, 0f, 0f);
-		ch.sprite.gameObject.AddComponent<Animator>();
-		GameObject col = Make.Obj("CharCollider", go, 0f, 0f);
-		col.tag = "CharCollider";
-		col.AddComponent<PolygonCollider2D>().isTrigger = true;
-		col.AddComponent<CharCollider>();
-		return ch;
-	}
-
 	// J26: the endless variant, with pooled segments and rolling walls ahead of the camera and its death popup.
 	static void Endless()
 	{
@@ -77,7 +56,7 @@ static class ComponentScenes
 		Make.Audio();
 		EndlessGameManager gm = Make.Obj("GameManager", null, 0f, 0f).AddComponent<EndlessGameManager>();
 		gm.startMarker = Make.Obj("StartMarker", null, 0f, 2f).transform;
-		gm.character = follow.character = Runner();
+		gm.character = follow.character = Make.Runner(null);
 		gm.m_playerSprite = gm.character.sprite.gameObject;
 		gm.camCharFollow = follow;
 		gm.m_gameCamera = gm.uiCamera = cam;
@@ -98,7 +77,7 @@ static class ComponentScenes
 		Readout("Walls", () => Children(walls.transform.GetChild(walls.transform.childCount - 1)));
 		EndlessMainUI ui = Make.Obj("MainUI", cam.gameObject, 0f, 0f).AddComponent<EndlessMainUI>();
 		ui.stepsLabel = Make.Text("StepsLabel", ui.gameObject);
-		gm.electrocuteBlackout = Hidden(Make.Art("ElectrocuteBlackout", cam.gameObject, 0f, 0f).gameObject);
+		gm.electrocuteBlackout = Make.Hidden(Make.Art("ElectrocuteBlackout", cam.gameObject, 0f, 0f).gameObject);
 		GameOverPopup over = Make.Popup<GameOverPopup>("GameOverScene", cam.gameObject);
 		over.m_reviveButton = Make.Button("Btn_Revive", over.gameObject);
 		Make.Buttons(over.gameObject, "Btn_BackStart");

@@ -35,12 +35,6 @@ static class MainScenes
 		p.m_SFX = Make.Toggle("Btn_Sfx", p.gameObject);
 	}
 
-	static GameObject Hidden(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
 	public static void BuildSGameScene()
 	{
 		// Camera (the UI rides on it), audio, the game manager and the scene object with the world under it.
@@ -60,33 +54,14 @@ static class MainScenes
 		gm.m_messageLabel = Make.Label("Message", scene, 0f, 7f);
 		gm.m_StageText = Make.Label("StageText", scene, 0f, 8f);
 
-		// The character: sprite with animator, polygon collider child tagged CharCollider, side colliders, rigidbody, particles, sprites.
-		GameObject chGo = Make.Obj("Character", scene, 0f, 2f);
-		chGo.AddComponent<Rigidbody2D>();
-		SpriteRenderer sprite = Make.Art("CharSprite", chGo, 0f, 0f);
-		sprite.gameObject.AddComponent<Animator>();
-		SpriteRenderer shadow = Make.Art("CharShadow", chGo, 0.1f, -0.1f);
-		shadow.gameObject.AddComponent<Animator>();
-		GameObject col = Make.Obj("CharCollider", chGo, 0f, 0f);
-		col.tag = "CharCollider";
-		col.AddComponent<PolygonCollider2D>().isTrigger = true;
-		col.AddComponent<CharCollider>();
-		CharSideCollider side1 = Make.Box("SideCollider1", chGo, -0.4f, 0f).AddComponent<CharSideCollider>();
-		CharSideCollider side2 = Make.Box("SideCollider2", chGo, 0.4f, 0f).AddComponent<CharSideCollider>();
-		Character ch = chGo.AddComponent<Character>();
-		ch.sprite = sprite;
-		ch.shadow = shadow;
-		ch.sideCollider1 = side1;
-		ch.sideCollider2 = side2;
-		for (int i = 0; i < 5; i++) ch.m_charSpriteList.Add(Make.Sprite("Char" + i));
+		// The runner, with a shadow and a transition sprite.
+		Character ch = Make.Runner(scene);
+		ch.shadow = Make.Art("CharShadow", ch.gameObject, 0.1f, -0.1f);
+		ch.shadow.gameObject.AddComponent<Animator>();
 		ch.m_transitionSprite = Make.Sprite("CharTransition");
-		ch.m_footstepObject = Make.Obj("Footsteps", chGo, 0f, -0.5f);
-		ch.m_deathObject = Make.Obj("DeathParticles", chGo, 0f, 0f);
-		ch.m_speedObject = Make.Obj("SpeedParticles", chGo, 0f, 0f);
-		foreach (GameObject p in new[] { ch.m_footstepObject, ch.m_deathObject, ch.m_speedObject }) p.AddComponent<ParticleSystem>();
 		follow.character = ch;
 		gm.character = ch;
-		gm.m_playerSprite = sprite.gameObject;
+		gm.m_playerSprite = ch.sprite.gameObject;
 		gm.m_gameCamera = gm.uiCamera = cam;
 		gm.camCharFollow = follow;
 
@@ -103,7 +78,7 @@ static class MainScenes
 		gm.wallManager.wallRoot = Make.Obj("StageWalls", scene, 0f, 0f);
 		gm.wallManager.GameCamera = cam;
 		for (int i = 0; i < 3; i++) gm.wallManager.wallPrefabsList.Add(Resources.Load("Prefabs/Walls/Wall" + i) as GameObject);
-		Hidden(walls);
+		Make.Hidden(walls);
 
 		// UI on the camera: the stage labels (hidden), fader, blackout, tutorial panels (a tap goes on while the HUD is hidden) and the HUD.
 		GameObject mainUI = Make.Obj("MainUI", ui, 0f, 0f);
@@ -118,15 +93,15 @@ static class MainScenes
 		gm.mainUI.gameWinPanel = Make.Obj("GameWinPanel", mainUI, 0f, 0f);
 		gm.mainUI.gamePausePanel = Make.Obj("GamePausePanel", mainUI, 0f, 0f);
 		gm.mainUI.leaderboardPanel = Make.Obj("LeaderboardPanel", mainUI, 0f, 0f);
-		Hidden(mainUI);
+		Make.Hidden(mainUI);
 		gm.m_fader = Make.Art("Fader", ui, 0f, 0f).gameObject.AddComponent<Fader>();
-		gm.electrocuteBlackout = Hidden(Make.Art("ElectrocuteBlackout", ui, 0f, 0f).gameObject);
+		gm.electrocuteBlackout = Make.Hidden(Make.Art("ElectrocuteBlackout", ui, 0f, 0f).gameObject);
 		for (int i = 1; i <= 2; i++)
 		{
 			GameObject panel = Make.Art("TutorialPanel" + i, ui, 0f, 0f).gameObject;
 			Make.Button("Btn_ChangeDir", panel, 0f, -9f);
 			Make.Label("TutorialText" + i, panel, 0f, 4f, "TUTORIAL " + i);
-			gm.m_tutorialObject.Add(Hidden(panel));
+			gm.m_tutorialObject.Add(Make.Hidden(panel));
 		}
 		GameObject hud = Make.Obj("HUD", ui, 0f, 0f);
 		gm.m_hudObject = hud;
@@ -165,9 +140,9 @@ static class MainScenes
 		over.m_starSprite = Make.Sprite("StarFull");
 		over.m_emptySprite = Make.Sprite("StarEmpty");
 		over.m_hand = Make.Art("Hand", over.m_rateUsRoot, 0f, -1f).gameObject;
-		over.m_tutorialIOS = Hidden(Make.Art("TutorialIOS", over.gameObject, 0f, -8f).gameObject);
-		over.m_tutorialAndroid = Hidden(Make.Art("TutorialAndroid", over.gameObject, 0f, -8f).gameObject);
-		over.m_thankYouObject = Hidden(Make.Label("ThankYou", over.gameObject, 0f, -6f, "THANK YOU").gameObject);
+		over.m_tutorialIOS = Make.Hidden(Make.Art("TutorialIOS", over.gameObject, 0f, -8f).gameObject);
+		over.m_tutorialAndroid = Make.Hidden(Make.Art("TutorialAndroid", over.gameObject, 0f, -8f).gameObject);
+		over.m_thankYouObject = Make.Hidden(Make.Label("ThankYou", over.gameObject, 0f, -6f, "THANK YOU").gameObject);
 
 		SPausePopup pause = Make.Popup<SPausePopup>("SPausePopup", ui);
 		pause.m_HUDRoot = hud;

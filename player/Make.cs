@@ -87,6 +87,34 @@ static class Make
 		return go.AddComponent<T>();
 	}
 
+	public static GameObject Hidden(GameObject go)
+	{
+		go.SetActive(false);
+		return go;
+	}
+
+	// The runner: sprite with animator, a polygon collider child tagged CharCollider, side colliders, rigidbody, particles, sprites.
+	public static Character Runner(GameObject parent)
+	{
+		GameObject go = Obj("Character", parent, 0f, 2f);
+		go.AddComponent<Rigidbody2D>();
+		Character ch = go.AddComponent<Character>();
+		ch.sprite = Art("CharSprite", go, 0f, 0f);
+		ch.sprite.gameObject.AddComponent<Animator>();
+		GameObject col = Obj("CharCollider", go, 0f, 0f);
+		col.tag = "CharCollider";
+		col.AddComponent<PolygonCollider2D>().isTrigger = true;
+		col.AddComponent<CharCollider>();
+		ch.sideCollider1 = Box("SideCollider1", go, -0.4f, 0f).AddComponent<CharSideCollider>();
+		ch.sideCollider2 = Box("SideCollider2", go, 0.4f, 0f).AddComponent<CharSideCollider>();
+		for (int i = 0; i < 5; i++) ch.m_charSpriteList.Add(Sprite("Char" + i));
+		ch.m_footstepObject = Obj("Footsteps", go, 0f, -0.5f);
+		ch.m_deathObject = Obj("DeathParticles", go, 0f, 0f);
+		ch.m_speedObject = Obj("SpeedParticles", go, 0f, 0f);
+		foreach (GameObject p in new[] { ch.m_footstepObject, ch.m_deathObject, ch.m_speedObject }) p.AddComponent<ParticleSystem>();
+		return ch;
+	}
+
 	public static Camera Camera(string name)
 	{
 		GameObject go = Obj(name, null, 0f, 0f);

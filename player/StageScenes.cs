@@ -81,23 +81,7 @@ static class StageScenes
 		starbox.tag = "Starbox";
 		starbox.AddComponent<StarboxMarker>();
 
-		// The character: sprite, a collider child tagged CharCollider, side colliders, rigidbody, particles, sprites.
-		GameObject chGo = Make.Obj("Character", world, 0f, 2f);
-		chGo.AddComponent<Rigidbody2D>();
-		Character ch = chGo.AddComponent<Character>();
-		ch.sprite = Make.Art("CharSprite", chGo, 0f, 0f);
-		ch.sprite.gameObject.AddComponent<Animator>();
-		GameObject col = Make.Obj("CharCollider", chGo, 0f, 0f);
-		col.tag = "CharCollider";
-		col.AddComponent<PolygonCollider2D>().isTrigger = true;
-		col.AddComponent<CharCollider>();
-		ch.sideCollider1 = Make.Box("SideCollider1", chGo, -0.4f, 0f).AddComponent<CharSideCollider>();
-		ch.sideCollider2 = Make.Box("SideCollider2", chGo, 0.4f, 0f).AddComponent<CharSideCollider>();
-		for (int i = 0; i < 5; i++) ch.m_charSpriteList.Add(Make.Sprite("Char" + i));
-		ch.m_footstepObject = Make.Obj("Footsteps", chGo, 0f, -0.5f);
-		ch.m_deathObject = Make.Obj("DeathParticles", chGo, 0f, 0f);
-		ch.m_speedObject = Make.Obj("SpeedParticles", chGo, 0f, 0f);
-		foreach (GameObject p in new[] { ch.m_footstepObject, ch.m_deathObject, ch.m_speedObject }) p.AddComponent<ParticleSystem>();
+		Character ch = Make.Runner(world);
 		follow.character = gm.character = ch;
 		gm.m_playerSprite = ch.sprite.gameObject;
 		gm.m_gameCamera = gm.uiCamera = cam;

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static int targetFrameRate { get; set; } = -1;
 		// Settable (stand-in only): the folder of the PlayerPrefs file.
 		public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "unity-standin-data");
-		public static string loadedLevelName { get { return EngineHost.LoadedScene; } }
 
 		// The load happens at the end of the frame; an unknown name is logged and nothing loads.
 		public static void LoadLevel(string name) { EngineHost.RequestLoad(name); }

@@ -5,8 +5,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
-		public float volume { get; set; } = 1;
-		public bool mute { get; set; }
 		// True from Play until Stop (clips have no length here).
 		public bool isPlaying { get; private set; }
 		// Stand-in only: the clip of the last Play or PlayOneShot.

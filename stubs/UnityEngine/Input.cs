@@ -32,7 +32,6 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return s_buttons[button]; }
 		public static bool GetMouseButtonDown(int button) { return s_buttons[button] && !s_buttonsBefore[button]; }
 		public static bool GetMouseButtonUp(int button) { return !s_buttons[button] && s_buttonsBefore[button]; }
-		public static bool GetKey(KeyCode key) { return s_keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_keys.Contains(key) && !s_keysBefore.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return !s_keys.Contains(key) && s_keysBefore.Contains(key); }
 		public static int touchCount { get { return s_touches.Length; } }

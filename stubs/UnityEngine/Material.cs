@@ -10,7 +10,6 @@ namespace UnityEngine
 
 		public Texture mainTexture { get; set; }
 		public Vector2 mainTextureOffset { get; set; } = Vector2.zero;
-		public Vector2 mainTextureScale { get; set; } = Vector2.one;
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 

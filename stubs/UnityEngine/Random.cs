@@ -4,14 +4,6 @@ namespace UnityEngine
 	public sealed class Random
 	{
 		static System.Random s_rng = new System.Random();
-		static int s_seed;
-
-		// Setting the seed makes the sequence repeatable.
-		public static int seed
-		{
-			get { return s_seed; }
-			set { s_seed = value; s_rng = new System.Random(value); }
-		}
 
 		// 0..1, both inclusive.
 		public static float value { get { return (float)(s_rng.Next(0, 1000001) / 1000000.0); } }

@@ -17,7 +17,6 @@ namespace UnityEngine
 			get { if (m_material == null) m_material = new Material(); return m_material; }
 			set { m_material = value; }
 		}
-		public Material sharedMaterial { get { return m_material; } set { m_material = value; } }
 
 		// World-space box of what is drawn; a renderer with nothing to draw has a zero box at its position.
 		public virtual Bounds bounds { get { return ToWorld(new Bounds(Vector3.zero, Vector3.zero)); } }

@@ -25,8 +25,6 @@ namespace UnityEngine
 		{
 			return x >= 0 && x < width && y >= 0 && y < height ? m_pixels[y * width + x] : Color.clear;
 		}
-		public void SetPixels(Color[] colors) { m_pixels = (Color[])colors.Clone(); }
-		public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
 		public void Apply() { }
 	}
 }

@@ -1,22 +1,10 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 // J26-J31: the components in scenes of their own (and in the game scenes), driven through the player.
 public class ComponentTests
 {
-	// A player command with what it logged before its screen print.
-	static string Do(string command)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try { log.Write(GamePlayer.Do(command)); }
-		finally { Console.SetOut(console); }
-		return log.ToString();
-	}
-
 	static int Active(Transform root)
 	{
 		int n = 0;
@@ -99,7 +87,7 @@ public class ComponentTests
 
 		Assert.Contains("label HOME: HOME", GamePlayer.Boot("HomeManager"));
 		Assert.Contains("label SELECT A STAGE", GamePlayer.Do("press Btn_HomePlay"));
-		string swamp = Do("press Btn_MenuSwamp");
+		string swamp = Fresh.Do("press Btn_MenuSwamp");
 		Assert.Contains("Scene 'IdentityScene1' couldn't be loaded", swamp);
 		Assert.Contains("scene: HomeManager", swamp);
 		Assert.Contains("label HOME: HOME", GamePlayer.Do("press Btn_MenuBack"));
@@ -108,12 +96,12 @@ public class ComponentTests
 
 		GamePlayer.Boot("DebugManager");
 		Assert.Contains("label SHOP: SHOP", GamePlayer.Do("press Btn_MainShop"));
-		Assert.Contains("Buy remove ads", Do("press Btn_ShopAds"));
+		Assert.Contains("Buy remove ads", Fresh.Do("press Btn_ShopAds"));
 		Assert.Contains("label DEBUG MENU: DEBUG MENU", GamePlayer.Do("press Btn_Back"));
 		Assert.Contains("label RATE US: RATE US", GamePlayer.Do("press Btn_MainRateUs"));
 
 		GamePlayer.Boot("HomeScreenInputManager");
-		Assert.Contains("Application.Quit", Do("press Btn_Quit"));
+		Assert.Contains("Application.Quit", Fresh.Do("press Btn_Quit"));
 		Assert.True(Application.quitRequested);
 		Assert.Equal(0.9f, GameObject.Find("Btn_Quit").transform.localScale.x, 3);
 		GamePlayer.Do("wait 0.1");
@@ -212,14 +200,14 @@ public class ComponentTests
 		Assert.Equal(0, Active(pool));
 		// A score the game reached, saved by the button and read back at the next launch.
 		Singleton<Director>.Instance.playerTopScore = 42;
-		Do("press Btn_Save");
+		Fresh.Do("press Btn_Save");
 		Fresh.Restart();
 		Assert.Contains("label DirectorReadout: top score 42", GamePlayer.Boot("Director"));
 
-		Assert.Contains("Everyplay: start recording", Do("press Btn_startRecording"));
-		Assert.Contains("Everyplay: pause recording", Do("press Btn_pauseRecording"));
-		Assert.Contains("Everyplay: resume recording", Do("press Btn_resumeRecording"));
-		Assert.Contains("Everyplay: stop recording", Do("press Btn_stopRecording"));
-		Assert.Contains("Everyplay: sharing dialog shown", Do("press Btn_shareRecording"));
+		Assert.Contains("Everyplay: start recording", Fresh.Do("press Btn_startRecording"));
+		Assert.Contains("Everyplay: pause recording", Fresh.Do("press Btn_pauseRecording"));
+		Assert.Contains("Everyplay: resume recording", Fresh.Do("press Btn_resumeRecording"));
+		Assert.Contains("Everyplay: stop recording", Fresh.Do("press Btn_stopRecording"));
+		Assert.Contains("Everyplay: sharing dialog shown", Fresh.Do("press Btn_shareRecording"));
 	}
 }

@@ -40,4 +40,21 @@ static class Fresh
 		EngineHost.Reset();
 		PlayerPrefs.Reload();
 	}
+
+	// What the console shows while run runs.
+	public static string Logged(Action run)
+	{
+		StringWriter log = new StringWriter();
+		TextWriter was = Console.Out;
+		Console.SetOut(log);
+		try { run(); }
+		finally { Console.SetOut(was); }
+		return log.ToString();
+	}
+
+	// One player command: its log lines, then the screen print.
+	public static string Do(string command)
+	{
+		return Logged(() => Console.Write(GamePlayer.Do(command)));
+	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -220,13 +219,9 @@ public class MainGameTests
 		Assert.Contains("label Score: 0", GamePlayer.Do("press Btn_OK"));
 
 		// The next run plays and ends; the second game over shows the interstitial, without the rating prompt.
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try { GamePlayer.Do("touch WallLeft"); screen = GamePlayer.Do("wait 1.2"); }
-		finally { Console.SetOut(console); }
+		string log = Fresh.Logged(() => { GamePlayer.Do("touch WallLeft"); screen = GamePlayer.Do("wait 1.2"); });
 		Assert.Contains("popup: SGameOverPopup", screen);
-		Assert.Contains("showing interstitial", log.ToString());
+		Assert.Contains("showing interstitial", log);
 		Assert.DoesNotContain("Star5", screen);
 		Assert.False(GameObject.FindObjectOfType<SGameOverPopup>().m_rateUsRoot.activeSelf);
 	}

@@ -1,29 +1,18 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class MenuTests
 {
-	// One player command; returns what the console shows: the log lines of the command, then the screen print.
-	static string Do(string command)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try { string screen = GamePlayer.Do(command); return log + screen; }
-		finally { Console.SetOut(console); }
-	}
-
 	static ODBMgr Db { get { return Singleton<ODBMgr>.Instance; } }
 
 	// The main scene with the run started, then the pause popup and the rewards popup over it.
 	static string OpenRewards()
 	{
 		GamePlayer.Boot("SGameScene");
-		Do("press Btn_OK");
-		Do("press Btn_Pause");
-		return Do("press Btn_Rewards");
+		Fresh.Do("press Btn_OK");
+		Fresh.Do("press Btn_Pause");
+		return Fresh.Do("press Btn_Rewards");
 	}
 
 	[Fact]
@@ -31,27 +20,27 @@ public class MenuTests
 	{
 		Fresh.Start();
 		GamePlayer.Boot("SGameScene");
-		Do("press Btn_OK");
-		string pause = Do("press Btn_Pause");
+		Fresh.Do("press Btn_OK");
+		string pause = Fresh.Do("press Btn_Pause");
 		Assert.Contains("popup: SPausePopup", pause);
 		Assert.DoesNotContain("label Score", pause);
 		Assert.Equal(0f, Time.timeScale);
-		Do("press Btn_Music");
+		Fresh.Do("press Btn_Music");
 		Assert.False(Db.getBool(ODBKeys.MUSIC_ON));
 
-		string about = Do("press Btn_About");
+		string about = Fresh.Do("press Btn_About");
 		Assert.Contains("popup: SAboutPopup", about);
 		Assert.DoesNotContain("label LevelText", about);
-		string back = Do("key Escape");
+		string back = Fresh.Do("key Escape");
 		Assert.Contains("popup: SPausePopup", back);
 		Assert.Contains("label LevelText: LEVEL 1", back);
-		Assert.Contains("popup: SRewardsPopup", Do("press Btn_Rewards"));
-		Assert.Contains("popup: SPausePopup", Do("press Btn_Back"));
+		Assert.Contains("popup: SRewardsPopup", Fresh.Do("press Btn_Rewards"));
+		Assert.Contains("popup: SPausePopup", Fresh.Do("press Btn_Back"));
 
-		Assert.Contains("label Score: 0", Do("press Btn_OK"));
+		Assert.Contains("label Score: 0", Fresh.Do("press Btn_OK"));
 		Assert.Equal(1f, Time.timeScale);
-		Do("press Btn_Pause");
-		Assert.Contains("label Score: 0", Do("key Escape"));
+		Fresh.Do("press Btn_Pause");
+		Assert.Contains("label Score: 0", Fresh.Do("key Escape"));
 		Assert.Equal(1f, Time.timeScale);
 	}
 
@@ -61,25 +50,25 @@ public class MenuTests
 		Fresh.Start();
 		Assert.Contains("label LikeReward: " + OGameConfig.FACEBOOK_REWARDS_VALUE, OpenRewards());
 		// Paused: the claim comes at once.
-		string like = Do("press Btn_Like");
+		string like = Fresh.Do("press Btn_Like");
 		Assert.Contains("Application.OpenURL: https://www.facebook.com/", like);
 		Assert.Contains("popup: SRewardsClaimPopup", like);
 		Assert.Contains("label ClaimAmount: 30", like);
 		Assert.Equal(50, Db.getInt(ODBKeys.REVIVE_COUNT));
-		Assert.Contains("popup: SRewardsPopup", Do("press Btn_BackClaim"));
+		Assert.Contains("popup: SRewardsPopup", Fresh.Do("press Btn_BackClaim"));
 		// A second like of the same network does nothing.
-		string again = Do("press Btn_Like");
+		string again = Fresh.Do("press Btn_Like");
 		Assert.DoesNotContain("OpenURL", again);
 		Assert.Contains("popup: SRewardsPopup", again);
 		Assert.Equal(50, Db.getInt(ODBKeys.REVIVE_COUNT));
 
-		string watch = Do("press Btn_Watch");
+		string watch = Fresh.Do("press Btn_Watch");
 		int video = Singleton<ORemoteConfigMgr>.Instance.getInt("REWARDS_VIDEO");
 		Assert.Contains("Vungle: playing incentivized ad", watch);
 		Assert.Contains("label ClaimAmount: " + video, watch);
 		Assert.Equal(50 + video, Db.getInt(ODBKeys.REVIVE_COUNT));
-		Assert.Contains("popup: SRewardsPopup", Do("key Escape"));
-		Assert.Contains("popup: SPausePopup", Do("key Escape"));
+		Assert.Contains("popup: SRewardsPopup", Fresh.Do("key Escape"));
+		Assert.Contains("popup: SPausePopup", Fresh.Do("key Escape"));
 	}
 
 	[Fact]
@@ -87,17 +76,17 @@ public class MenuTests
 	{
 		Fresh.Start();
 		OpenRewards();
-		Do("press Btn_Twitter");
+		Fresh.Do("press Btn_Twitter");
 		Assert.True(Singleton<OFanHandler>.Instance.isFanPageLiked(OFanNetwork.TWITTER));
 
 		Fresh.Restart();
 		OpenRewards();
 		int revives = Db.getInt(ODBKeys.REVIVE_COUNT);
-		string again = Do("press Btn_Twitter");
+		string again = Fresh.Do("press Btn_Twitter");
 		Assert.DoesNotContain("OpenURL", again);
 		Assert.Contains("popup: SRewardsPopup", again);
 		Assert.Equal(revives, Db.getInt(ODBKeys.REVIVE_COUNT));
-		Assert.Contains("popup: SRewardsClaimPopup", Do("press Btn_Google"));
+		Assert.Contains("popup: SRewardsClaimPopup", Fresh.Do("press Btn_Google"));
 	}
 
 	[Fact]
@@ -105,13 +94,13 @@ public class MenuTests
 	{
 		Fresh.Start();
 		GamePlayer.Boot("SGameScene");
-		Do("press Btn_OK");
-		Do("touch WallLeft");
-		Assert.Contains("popup: SGameOverPopup", Do("wait 2"));
-		Do("press Btn_Rewards");
-		Assert.Contains("popup: SRewardsPopup", Do("press Btn_Google"));
-		Assert.Contains("popup: SRewardsPopup", Do("wait 1"));
-		Assert.Contains("label ClaimAmount: 30", Do("wait 1"));
+		Fresh.Do("press Btn_OK");
+		Fresh.Do("touch WallLeft");
+		Assert.Contains("popup: SGameOverPopup", Fresh.Do("wait 2"));
+		Fresh.Do("press Btn_Rewards");
+		Assert.Contains("popup: SRewardsPopup", Fresh.Do("press Btn_Google"));
+		Assert.Contains("popup: SRewardsPopup", Fresh.Do("wait 1"));
+		Assert.Contains("label ClaimAmount: 30", Fresh.Do("wait 1"));
 		Assert.Equal(50, Db.getInt(ODBKeys.REVIVE_COUNT));
 	}
 
@@ -127,27 +116,27 @@ public class MenuTests
 		Character ch = GameManager.instance.character;
 		// Bot off: a turner's collider is off and a touch does not turn.
 		int direction = ch.GetDirection();
-		Do("touch Turner");
+		Fresh.Do("touch Turner");
 		Assert.Equal(direction, ch.GetDirection());
 		Assert.False(GameObject.Find("Turner").GetComponent<Collider2D>().enabled);
 
-		Assert.Contains("popup: SDebugPopup", Do("press Btn_Debug"));
-		Do("press Btn_AddRevives");
+		Assert.Contains("popup: SDebugPopup", Fresh.Do("press Btn_Debug"));
+		Fresh.Do("press Btn_AddRevives");
 		Assert.Equal(70, Db.getInt(ODBKeys.REVIVE_COUNT));
-		Assert.Contains("GA: event Progress/Score/Score/1", Do("press Btn_Track"));
-		Assert.Contains("InMobi: banner shown", Do("press Btn_Banner"));
-		Assert.Contains("Chartboost", Do("press Btn_Interstitial"));
-		Do("press Btn_Reset");
+		Assert.Contains("GA: event Progress/Score/Score/1", Fresh.Do("press Btn_Track"));
+		Assert.Contains("InMobi: banner shown", Fresh.Do("press Btn_Banner"));
+		Assert.Contains("Chartboost", Fresh.Do("press Btn_Interstitial"));
+		Fresh.Do("press Btn_Reset");
 		Assert.Equal(20, Db.getInt(ODBKeys.REVIVE_COUNT));
 		Assert.Equal(0, Db.getInt(ODBKeys.BEST_SCORE));
 		Assert.False(Db.getBool("ISLIKED_TWITTER"));
 		Assert.False(Db.getBool(ODBKeys.FINISH_TUTORIAL));
 
-		Assert.Contains("BOT ON : True", Do("press Btn_Bot"));
-		Assert.Contains("popup: SplashScene", Do("press Btn_OK"));
-		Do("press Btn_OK");
+		Assert.Contains("BOT ON : True", Fresh.Do("press Btn_Bot"));
+		Assert.Contains("popup: SplashScene", Fresh.Do("press Btn_OK"));
+		Fresh.Do("press Btn_OK");
 		direction = ch.GetDirection();
-		Do("touch Turner");
+		Fresh.Do("touch Turner");
 		Assert.Equal(-direction, ch.GetDirection());
 		Assert.False(ch.m_isDying);
 	}
@@ -157,25 +146,25 @@ public class MenuTests
 	{
 		Fresh.Start();
 		GamePlayer.Boot("SGameScene");
-		Do("press Btn_OK");
-		Assert.Contains("popup: SettingsPopup", Do("press Btn_Settings"));
+		Fresh.Do("press Btn_OK");
+		Assert.Contains("popup: SettingsPopup", Fresh.Do("press Btn_Settings"));
 		Assert.Equal(0f, Time.timeScale);
 		OButtonToggle music = UnityEngine.Object.FindObjectOfType<SettingsPopup>().m_Music;
 		Assert.True(music.GetToggle());
-		Do("press ToggleButtonMusic");
+		Fresh.Do("press ToggleButtonMusic");
 		Assert.False(Db.getBool(ODBKeys.MUSIC_ON));
 		Assert.False(AudioManager.instance.m_MusicOn);
-		Assert.Contains("popup: none", Do("press ButtonBack"));
+		Assert.Contains("popup: none", Fresh.Do("press ButtonBack"));
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(GameManager.instance.bGamePaused);
 
-		Do("press Btn_Settings");
-		Assert.Contains("scene: AboutScene", Do("press ButtonAbout"));
-		Assert.Contains("popup: SplashScene", Do("press ButtonBack"));
+		Fresh.Do("press Btn_Settings");
+		Assert.Contains("scene: AboutScene", Fresh.Do("press ButtonAbout"));
+		Assert.Contains("popup: SplashScene", Fresh.Do("press ButtonBack"));
 		// The settings popup left before the scene change does not come back.
-		Assert.Contains("popup: none", Do("press Btn_OK"));
-		Do("press Btn_Settings");
-		Assert.Contains("StageSelectScene", Do("press ButtonHome"));
+		Assert.Contains("popup: none", Fresh.Do("press Btn_OK"));
+		Fresh.Do("press Btn_Settings");
+		Assert.Contains("StageSelectScene", Fresh.Do("press ButtonHome"));
 	}
 
 	[Fact]
@@ -183,25 +172,25 @@ public class MenuTests
 	{
 		Fresh.Start();
 		Assert.Contains("scene: HomeScene", GamePlayer.Boot("HomeScene"));
-		Assert.Contains("popup: SettingsPopup", Do("press Btn_Setting"));
-		Do("press ToggleButtonSFX");
+		Assert.Contains("popup: SettingsPopup", Fresh.Do("press Btn_Setting"));
+		Fresh.Do("press ToggleButtonSFX");
 		Assert.False(Db.getBool(ODBKeys.SFX_ON));
-		string back = Do("press ButtonBack");
+		string back = Fresh.Do("press ButtonBack");
 		Assert.Contains("popup: none", back);
 
-		Assert.Contains("popup: DebugPopup", Do("press Btn_Shop"));
-		Assert.Contains("scene: AboutScene", Do("press Btn_Credits"));
-		Assert.Contains("scene: HomeScene", Do("press ButtonBack"));
-		Do("press Btn_Shop");
-		string setting = Do("press Btn_Setting");
+		Assert.Contains("popup: DebugPopup", Fresh.Do("press Btn_Shop"));
+		Assert.Contains("scene: AboutScene", Fresh.Do("press Btn_Credits"));
+		Assert.Contains("scene: HomeScene", Fresh.Do("press ButtonBack"));
+		Fresh.Do("press Btn_Shop");
+		string setting = Fresh.Do("press Btn_Setting");
 		Assert.Contains("Scene 'SettingScene' couldn't be loaded", setting);
 		Assert.Contains("scene: HomeScene", setting);
-		Assert.Contains("scene: StoreScene", Do("press Btn_Store"));
+		Assert.Contains("scene: StoreScene", Fresh.Do("press Btn_Store"));
 
 		GamePlayer.Boot("HomeScene");
-		Do("press Btn_Shop");
-		Assert.Contains("LeaderboardScene", Do("press Btn_Leaderboard"));
+		Fresh.Do("press Btn_Shop");
+		Assert.Contains("LeaderboardScene", Fresh.Do("press Btn_Leaderboard"));
 		GamePlayer.Boot("HomeScene");
-		Assert.Contains("StageSelectScene", Do("press Btn_HomePlay"));
+		Assert.Contains("StageSelectScene", Fresh.Do("press Btn_HomePlay"));
 	}
 }

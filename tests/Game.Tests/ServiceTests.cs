@@ -59,21 +59,10 @@ public class ServiceTests
 		Assert.Equal(DownloadState.DONE, task.m_curState);
 	}
 
-	// What the log shows while run runs.
-	static string Logged(Action run)
-	{
-		StringWriter log = new StringWriter();
-		TextWriter was = Console.Out;
-		Console.SetOut(log);
-		try { run(); }
-		finally { Console.SetOut(was); }
-		return log.ToString();
-	}
-
 	// The log and the screen prints of a boot (unless null) and the commands after it.
 	static string Run(string boot, params string[] commands)
 	{
-		return Logged(() =>
+		return Fresh.Logged(() =>
 		{
 			if (boot != null) Console.Write(GamePlayer.Boot(boot));
 			foreach (string c in commands) Console.Write(GamePlayer.Do(c));
@@ -85,7 +74,7 @@ public class ServiceTests
 	{
 		Fresh.Start();
 		FB.Logout();
-		Assert.Contains("Must Login to Facebook for Cloud", Logged(() => Singleton<OCloudMgr>.Instance.UploadCloud()));
+		Assert.Contains("Must Login to Facebook for Cloud", Fresh.Logged(() => Singleton<OCloudMgr>.Instance.UploadCloud()));
 		Run("FBShareTest", "press Login");
 		Assert.Equal(FB.TEST_USER_ID, Singleton<ODBMgr>.Instance.getString("FB_USERID"));
 		ODBMgr db = Singleton<ODBMgr>.Instance;
@@ -105,7 +94,7 @@ public class ServiceTests
 		Assert.Equal("Ann", db.getString("NAME"));
 		Assert.Equal(when, db.getDateTime("LAST_PLAY"));
 		Assert.Equal(7, db.getInt("NO_SUCH_KEY", 7));
-		Assert.Contains("Error: Failed to getInt for NO_SUCH_KEY", Logged(() => Assert.Equal(0, db.getInt("NO_SUCH_KEY"))));
+		Assert.Contains("Error: Failed to getInt for NO_SUCH_KEY", Fresh.Logged(() => Assert.Equal(0, db.getInt("NO_SUCH_KEY"))));
 
 		OCloudMgr cloud = Singleton<OCloudMgr>.Instance;
 		Assert.Equal(3, cloud.getInt(ODBKeys.BEST_SCORE, 3));
@@ -142,14 +131,14 @@ public class ServiceTests
 	{
 		Fresh.Start();
 		Assert.Contains("GoogleMobileAds.CreateAd(YOUR_ADMOB_ANDROID_AD_UNIT_ID)", Run("AdMobTest"));
-		Assert.Contains("GoogleMobileAds.RemoveAd()", Logged(() => { EngineHost.LoadScene("AnalyticsTest"); EngineHost.Step(); }));
+		Assert.Contains("GoogleMobileAds.RemoveAd()", Fresh.Logged(() => { EngineHost.LoadScene("AnalyticsTest"); EngineHost.Step(); }));
 
 		OAdMgr ads = Singleton<OAdMgr>.Instance;
 		Assert.True(ads.isAdAvailable(AdNetwork.GOOGLE) && ads.isAdAvailable(AdNetwork.VUNGLE) && ads.isAdAvailable(AdNetwork.CHARTBOOST));
-		Assert.Contains("Vungle: playing ad", Logged(() => ads.createAd(AdNetwork.VUNGLE)));
+		Assert.Contains("Vungle: playing ad", Fresh.Logged(() => ads.createAd(AdNetwork.VUNGLE)));
 		ads.createAd(AdNetwork.GOOGLE);
-		Assert.Contains("RemoveAd()", Logged(() => ads.removeAllAds()));
-		Assert.Equal("", Logged(() => ads.removeAllAds()));
+		Assert.Contains("RemoveAd()", Fresh.Logged(() => ads.removeAllAds()));
+		Assert.Equal("", Fresh.Logged(() => ads.removeAllAds()));
 	}
 
 	[Fact]
@@ -191,7 +180,7 @@ public class ServiceTests
 		achievements.achievementUnlocked("Get5S", 40f);
 		achievements.achievementUnlocked("Get5S");
 		Assert.Empty(GameServices.Achievements);
-		string log = Logged(() => achievements.showAchievementsUI());
+		string log = Fresh.Logged(() => achievements.showAchievementsUI());
 		Assert.Equal(100f, GameServices.Achievements["CggIptOEwW8QAhAC"]);
 		Assert.Contains("GameServices: achievements shown (1)", log);
 	}
