@@ -58,7 +58,7 @@ public static class GamePlayer
 		s_before = before != null ? before.name : null;
 		KeyCode key;
 		double seconds;
-		if (verb == "quit") return "";
+		if (verb == "quit") { EngineHost.Quit(); return ""; }
 		if (verb == "press") note = Press(arg);
 		else if (verb == "drag") note = Drag(arg);
 		else if (verb == "touch") note = Touch(arg);

@@ -16,5 +16,7 @@ static class Program
 			Console.Write(GamePlayer.Do(line));
 			if (UnityEngine.Application.quitRequested) break;
 		}
+		// The player quits: the engine destroys every object.
+		GamePlayer.Do("quit");
 	}
 }

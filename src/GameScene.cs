@@ -108,8 +108,8 @@ public class GameScene : OGameScene
         }
         else if (buttonName.Equals("Btn_NextLevel"))
         {
-            // Advances the current level, then pushes GameScene so that level loads.
-            Singleton<LevelManager>.Instance.m_currentLevel++;
+            // Advances the current level (the last stays on itself), then pushes GameScene so that level loads.
+            Singleton<LevelManager>.Instance.NextLevel();
             Singleton<OGameMgr>.Instance.PushScene("GameScene");
         }
     }

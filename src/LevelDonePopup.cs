@@ -47,8 +47,8 @@ public class LevelDonePopup : OPopupScene
     {
         if (buttonName.Equals("Btn_NextLevel"))
         {
-            // Advances to the next level, then pushes GameScene so it loads.
-            Singleton<LevelManager>.Instance.m_currentLevel++;
+            // Advances to the next level (the last stays on itself), then pushes GameScene so it loads.
+            Singleton<LevelManager>.Instance.NextLevel();
             Singleton<OGameMgr>.Instance.PushScene("GameScene");
         }
         else if (buttonName.Equals("Btn_Retry"))

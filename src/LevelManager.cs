@@ -62,6 +62,13 @@ public class LevelManager : Singleton<LevelManager>
 		SaveLevelInfo();
 	}
 	
+	// Next from the last level stays on the last level.
+	public void NextLevel()
+	{
+		if ( m_currentLevel < m_levelList.Count )
+			m_currentLevel++;
+	}
+	
 	// Reads back the record SaveLevelInfo stores; without one, level 1 (number 0) starts unlocked.
 	private void AddLevel( int levelNumber, string[] levelDesign )
 	{

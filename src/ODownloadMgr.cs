@@ -107,6 +107,7 @@ public class ODownloadMgr : Singleton <ODownloadMgr> {
 			//NEXTEXECUTE IS EARLIER THAN TODAY'S DATE
 			if(i > 0){
 				task.m_curState = DownloadState.WAITING;
+				task.m_requests = 0;
 				m_taskList.Add (task);
 				// The method returns right after removing the task, because changing the list
 				// inside foreach would break the enumeration; at most one task moves per frame.

@@ -112,11 +112,11 @@ public class Pursuer : MonoBehaviour
             // This reverses the side-based direction, so a pursuer starting on the left moves
             // right, toward the character's column.
             ChangeDirection(-direction);
-            currentPosListIndex = 0;
-            currentCharPos = character.charPosList[currentPosListIndex];
+            // Before the first turn point: Update takes it once the character has recorded it.
+            currentPosListIndex = -1;
         }
 
-        bGetNewCharPos = false;
+        bGetNewCharPos = currentPosListIndex < 0;
         bStopped = false;
     }
 

@@ -102,7 +102,7 @@ public class SGameScene : OGameScene
 		}
 		else if( buttonName == "Btn_NextLevel" )
 		{
-			Singleton<LevelManager>.Instance.m_currentLevel++;
+			Singleton<LevelManager>.Instance.NextLevel();
 			Singleton<OGameMgr>.Instance.PushScene("GameScene");
 		}
 	}

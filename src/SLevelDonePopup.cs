@@ -49,7 +49,7 @@ public class SLevelDonePopup : OPopupScene
 	{
 		if(buttonName == "Btn_NextLevel")
 		{
-			Singleton<LevelManager>.Instance.m_currentLevel++;
+			Singleton<LevelManager>.Instance.NextLevel();
 			Singleton<OGameMgr>.Instance.PushScene("GameScene");
 		}
 		else if( buttonName == "Btn_Retry" )

@@ -29,9 +29,10 @@ public class SettingsPopup : OPopupScene
         if(buttonName.Equals("ButtonBack"))
         {
             Singleton<OGameMgr>.Instance.HidePopup();
-            // Clears the pause flag and time scale directly rather than through TogglePause. This
-            // also runs when the popup was opened outside a game.
-            GameManager.instance.bGamePaused = false;
+            // Clears the pause flag and time scale directly rather than through TogglePause. Outside
+            // a game there is no GameManager, so only the time scale is reset.
+            if (GameManager.instance != null)
+                GameManager.instance.bGamePaused = false;
             Time.timeScale = 1;
         }
         else if(buttonName.Equals("ButtonAbout"))

@@ -29,6 +29,7 @@ public class WaypointManager : MonoBehaviour {
 	
 	public void Reset()
 	{
+		GameManager.instance.m_waypointsLeft += waypointList.Count;
 		waypointList.Clear();
 		
 		// Destroy is deferred to the end of the frame, so the children don't change during this
@@ -123,6 +124,7 @@ public class WaypointManager : MonoBehaviour {
 			// The marker is only hidden here; Reset destroys the marker objects.
 			delWp.marker.gameObject.SetActive(false);
 			waypointList.Remove(delWp);
+			GameManager.instance.m_waypointsLeft ++;
 		}
 	}
 }

@@ -147,11 +147,17 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 
-		// For tests: destroys every object (kept ones too) and clears pending loads, time and input.
-		public static void Reset()
+		// The application quits: every object, kept ones too, is destroyed, so each OnDestroy runs.
+		public static void Quit()
 		{
 			foreach (GameObject go in s_objects.ToArray())
 				if (!go.m_destroyed && (object)go.transform.m_parent == null) DestroyNow(go);
+		}
+
+		// For tests: destroys every object (kept ones too) and clears pending loads, time and input.
+		public static void Reset()
+		{
+			Quit();
 			foreach (GameObject go in s_objects) go.m_destroyed = true;
 			s_objects.Clear();
 			s_toDestroy.Clear();

@@ -74,6 +74,16 @@ public class ComponentTests
 		screen = GamePlayer.Do("press Btn_Currency");
 		Assert.Contains("label PursuersReadout: -2.8,3.6 left -2.8,3.6 left", screen);
 		Assert.Contains("label WallsReadout: Wall0(Clone)@3.2 Wall1(Clone)@9.6 Wall2(Clone)@16", screen);
+
+		// A first launch: the tutorial's tap records no turn, so a restart's pursuers wait for the first turn point.
+		Fresh.Start();
+		GamePlayer.Boot("WallManager");
+		GamePlayer.Do("wait 2");
+		GamePlayer.Do("touch WallLeft");
+		GamePlayer.Do("wait 2");
+		screen = Fresh.Do("press Btn_BackStart");
+		Assert.DoesNotContain("Exception", screen);
+		Assert.Contains("label PursuersReadout: -0.8,1.5 right 0.8,1.5 left", screen);
 	}
 
 	[Fact]

@@ -99,5 +99,15 @@ public class ManagerTests
 		}
 		Assert.Equal(DownloadState.WAITING, again.m_curState);
 		Assert.Equal(1, again.m_executed);
+
+		// Each return from the backlog starts its count again, so the failsafe never stops a task that keeps succeeding.
+		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		while (again.m_executed <= ODownloadMgr.MAX_FAILED_ATTEMPTS + 1 && clock.ElapsedMilliseconds < 10000)
+		{
+			System.Threading.Thread.Sleep(1);
+			EngineHost.Step();
+		}
+		Assert.Equal(ODownloadMgr.MAX_FAILED_ATTEMPTS + 2, again.m_executed);
+		Assert.Equal(1, again.m_requests);
 	}
 }

@@ -125,7 +125,8 @@ public class MenuTests
 		Assert.Equal(70, Db.getInt(ODBKeys.REVIVE_COUNT));
 		Assert.Contains("GA: event Progress/Score/Score/1", Fresh.Do("press Btn_Track"));
 		Assert.Contains("InMobi: banner shown", Fresh.Do("press Btn_Banner"));
-		Assert.Contains("Chartboost", Fresh.Do("press Btn_Interstitial"));
+		// No interstitial is cached yet: nothing shows.
+		Assert.DoesNotContain("showing interstitial", Fresh.Do("press Btn_Interstitial"));
 		Fresh.Do("press Btn_Reset");
 		Assert.Equal(20, Db.getInt(ODBKeys.REVIVE_COUNT));
 		Assert.Equal(0, Db.getInt(ODBKeys.BEST_SCORE));
@@ -139,6 +140,13 @@ public class MenuTests
 		Fresh.Do("touch Turner");
 		Assert.Equal(-direction, ch.GetDirection());
 		Assert.False(ch.m_isDying);
+
+		// A game over caches an interstitial; the debug popup's button then shows it.
+		Fresh.Do("touch WallLeft");
+		Assert.Contains("Chartboost: caching interstitial", Fresh.Do("wait 2"));
+		Fresh.Do("press Btn_OK");
+		Fresh.Do("press Btn_Debug");
+		Assert.Contains("Chartboost: showing interstitial", Fresh.Do("press Btn_Interstitial"));
 	}
 
 	[Fact]
@@ -171,12 +179,16 @@ public class MenuTests
 	public void HomeSceneOpensSettingsAndTheMenuScenes()
 	{
 		Fresh.Start();
+		// A launch that has run no game yet.
+		GameManager.instance = null;
 		Assert.Contains("scene: HomeScene", GamePlayer.Boot("HomeScene"));
 		Assert.Contains("popup: SettingsPopup", Fresh.Do("press Btn_Setting"));
 		Fresh.Do("press ToggleButtonSFX");
 		Assert.False(Db.getBool(ODBKeys.SFX_ON));
 		string back = Fresh.Do("press ButtonBack");
 		Assert.Contains("popup: none", back);
+		// No game runs here: Back closes the popup cleanly.
+		Assert.DoesNotContain("Exception", back);
 
 		Assert.Contains("popup: DebugPopup", Fresh.Do("press Btn_Shop"));
 		Assert.Contains("scene: AboutScene", Fresh.Do("press Btn_Credits"));

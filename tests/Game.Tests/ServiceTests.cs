@@ -132,6 +132,9 @@ public class ServiceTests
 		Fresh.Start();
 		Assert.Contains("GoogleMobileAds.CreateAd(YOUR_ADMOB_ANDROID_AD_UNIT_ID)", Run("AdMobTest"));
 		Assert.Contains("GoogleMobileAds.RemoveAd()", Fresh.Logged(() => { EngineHost.LoadScene("AnalyticsTest"); EngineHost.Step(); }));
+		// The application quits: the engine destroys the scene, and the banner goes with it.
+		Assert.Contains("GoogleMobileAds.CreateAd(", Run("TestScenesMenu", "press Btn_AdMobTest"));
+		Assert.Contains("GoogleMobileAds.RemoveAd()", Run(null, "quit"));
 
 		OAdMgr ads = Singleton<OAdMgr>.Instance;
 		Assert.True(ads.isAdAvailable(AdNetwork.GOOGLE) && ads.isAdAvailable(AdNetwork.VUNGLE) && ads.isAdAvailable(AdNetwork.CHARTBOOST));

@@ -89,7 +89,7 @@ public class StageTests
 		Transform markers = GameObject.Find("SGameScene/WaypointMarkers").transform;
 		Assert.Contains("label WaypointsLeft: 4", GamePlayer.Do("press Btn_SetWaypoint"));
 		Assert.True(markers.GetChild(0).gameObject.activeSelf);
-		GamePlayer.Do("press Btn_DelWaypoint");
+		Assert.Contains("label WaypointsLeft: 5", GamePlayer.Do("press Btn_DelWaypoint"));
 		Assert.False(markers.GetChild(0).gameObject.activeSelf);
 
 		GamePlayer.Do("press PauseBtn");
@@ -100,6 +100,11 @@ public class StageTests
 		Assert.True(GameManager.instance.bGamePaused);
 		GamePlayer.Do("press ButtonBack");
 		Assert.Equal(1f, Time.timeScale);
+
+		// A retry clears the waypoints and gives them back.
+		GamePlayer.Do("press Btn_SetWaypoint");
+		GamePlayer.Do("press Btn_Win");
+		Assert.Contains("label WaypointsLeft: 5", GamePlayer.Do("press Btn_Retry"));
 	}
 
 	[Fact]
@@ -203,6 +208,14 @@ public class StageTests
 		GamePlayer.Do("press Btn_Win");
 		Fresh.Restart();
 		Assert.Equal(3, Levels.GetLevel(4).GetStarRating());
+
+		// Next on the last stage stays on it.
+		GamePlayer.Boot("GameScene");
+		Levels.m_currentLevel = 5;
+		GamePlayer.Do("press Btn_Win");
+		GamePlayer.Do("press Btn_NextLevel");
+		Assert.Equal(5, Levels.m_currentLevel);
+		Assert.Contains("popup: SLevelDonePopup", GamePlayer.Do("press Btn_Win"));
 	}
 
 	[Fact]
