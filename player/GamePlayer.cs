@@ -47,7 +47,7 @@ public static class GamePlayer
 		return Print();
 	}
 
-	// One command: press NAME, drag NAME TO_NAME, touch NAME, key NAME, wait SECONDS, quit. Returns the screen print.
+	// One command: press NAME, drag NAME TO_NAME, touch NAME, finger SECONDS, key NAME, wait SECONDS, quit. Returns the screen print.
 	public static string Do(string command)
 	{
 		string[] parts = command.Trim().Split(new[] { ' ' }, 2);
@@ -67,6 +67,14 @@ public static class GamePlayer
 			Input.SetKey(key, true);
 			EngineHost.Step();
 			Input.SetKey(key, false);
+			EngineHost.Step();
+		}
+		else if (verb == "finger" && double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+		{
+			// A finger down on the screen's lower left corner, held that long, then lifted.
+			Input.SetTouches(new UnityEngine.Touch { phase = TouchPhase.Began });
+			for (int i = 0; i < (int)Math.Round(seconds * 60); i++) EngineHost.Step();
+			Input.SetTouches(new UnityEngine.Touch { phase = TouchPhase.Ended });
 			EngineHost.Step();
 		}
 		else if (verb == "wait" && double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))

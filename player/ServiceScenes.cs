@@ -111,7 +111,7 @@ static class ServiceScenes
 	{
 		Make.Camera("Main Camera");
 		Anchor("AnchorTop", AnchorX.Center, AnchorY.Top, 0f, 0f);
-		Anchor("AnchorBottomLeft", AnchorX.Left, AnchorY.Bottom, 1f, 1f);
+		Anchor("AnchorBottomLeft", AnchorX.Left, AnchorY.Bottom, 0f, 0f);
 		Anchor("AnchorCenterRight", AnchorX.Right, AnchorY.Center, 0f, 0f);
 	}
 

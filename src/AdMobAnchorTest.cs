@@ -29,8 +29,8 @@ public class AdMobAnchorTest : MonoBehaviour
 		}
 		else if(anchorX == AnchorX.Left)
 		{
-			// Left and right both subtract half the sprite width from the edge plus xPos.
-			objectTransform.position = new Vector3(OResolutionHandler.L() + xPos - (Util.SpriteS(objectTransform).x * 0.5f), objectTransform.position.y, objectTransform.position.z);
+			// Half the sprite width is added at the left edge and subtracted at the right, so the object stays on screen.
+			objectTransform.position = new Vector3(OResolutionHandler.L() + xPos + (Util.SpriteS(objectTransform).x * 0.5f), objectTransform.position.y, objectTransform.position.z);
 		}
 		else if(anchorX == AnchorX.Right)
 		{
@@ -52,7 +52,7 @@ public class AdMobAnchorTest : MonoBehaviour
 		}
 		else if(anchorY == AnchorY.Bottom)
 		{
-			objectTransform.position = new Vector3(objectTransform.position.x, OResolutionHandler.B() + yPos - (Util.SpriteS(objectTransform).y * 0.5f), objectTransform.position.z);
+			objectTransform.position = new Vector3(objectTransform.position.x, OResolutionHandler.B() + yPos + (Util.SpriteS(objectTransform).y * 0.5f), objectTransform.position.z);
 		}
 		
 	}

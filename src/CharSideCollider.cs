@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts a brush against a wall once per life. bHit is cleared again by ResetToCheckpoint.
+/// Counts a brush against a wall once per life. bHit is cleared again by Reset and ResetToCheckpoint.
 /// </summary>
 public class CharSideCollider : MonoBehaviour {
 	public bool bHit;

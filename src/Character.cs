@@ -231,8 +231,10 @@ public class Character : MonoBehaviour {
 	}
 	
 	public void Play() {
-		// This always uses the 30-degree vector, even when bThirtyAngle is false.
-		_rigidbody.velocity = new Vector3(0.866f * direction * speed, 0.5f * speed, 0);
+		if(bThirtyAngle)
+			_rigidbody.velocity = new Vector3(0.866f * direction * speed, 0.5f * speed, 0);
+		else	//45-deg
+			_rigidbody.velocity = new Vector3(0.89443f * direction * speed, 0.44721f * speed, 0);
 	}
 	
 	public void Reset() {
@@ -259,6 +261,8 @@ public class Character : MonoBehaviour {
 		_collider.SetActive(true);						// its disabled if your character has died
 		prevStepTime = Time.time;
 		gameObject.SetActive(true);
+		sideCollider1.bHit = false;
+		sideCollider2.bHit = false;
 		sideCollisionCount = 0;
 		ChangeDirection();
 		PlayRunningAnimation();

@@ -24,8 +24,8 @@ public class GameScene : OGameScene
     // Update is called once per frame
     void Update()
     {
-        // This is true on every frame a finger is down, not only when a touch begins.
-        if(Input.touchCount > 0)
+        // Only the frame a finger goes down turns, not every frame it stays down.
+        if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
         {
             GameManager.instance.character.ChangeDirection();
         }

@@ -18,10 +18,10 @@ public class GradientTextureGenerator : MonoBehaviour {
 	void GenerateTexture()
 	{
 		mask = new Texture2D (texWidth,texHeight, TextureFormat.RGBA32, true);
-		for (int y=0; y<=texHeight; y++) {
-			for (int x=0; x<=texWidth; x++) {
+		for (int y=0; y<texHeight; y++) {
+			for (int x=0; x<texWidth; x++) {
 				// Alpha rises from 0 at the bottom to 1 at row 128 and goes above 1 higher up. The
-				// top 10 rows are forced to 0.
+				// top 9 rows are forced to 0.
 				float alpha = 1f * ((float)y*(1f/(float)(texHeight/2)));
 
 				if(alpha <= 0f || y > texHeight - 10 )

@@ -145,9 +145,12 @@ public class LeaderboardScene : OGameScene
         }
 
         int count = 0;
-        // Every entry takes the next button, so there must be no more entries than buttons.
+        // Every entry takes the next button; entries past the last button are not shown.
         foreach (string key in lbEntries.Keys)
         {
+            if (count >= m_buttonList.Count)
+                break;
+
             OLeaderboardEntry lbEntry = (OLeaderboardEntry)lbEntries[key];
 
             m_buttonList[count].SetIcon(lbEntry.profile.photo);

@@ -30,6 +30,7 @@ public class Level
 	private int m_currentChunk;					// Not used.
 	public Level(int m_levelNumber, string[] levelDesign) 
 	{
+		this.m_levelNumber = m_levelNumber;
 		m_levelDesign = levelDesign;
 		m_deaths = 0;
 		m_levelFinished = false;

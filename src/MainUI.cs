@@ -71,6 +71,7 @@ public class MainUI : MonoBehaviour
         string deathTxt = " deaths";
         if (GameManager.instance.attempts == 1)
             deathTxt = " death";
+        deathLabel.text = GameManager.instance.attempts + deathTxt;
         // A revive is offered only with a checkpoint and at least one revive left; otherwise the
         // player goes back to the start.
         if (GameManager.instance.checkpointManager.HasCheckpoint() && GameManager.instance.revivesLeft > 0)

@@ -114,9 +114,9 @@ public class OCloudMgr : Singleton<OCloudMgr>
 		if(m_parseObj != null) {
 		
 			if(m_parseObj.ContainsKey(key)) {			
-				// A failed TryGetValue can overwrite ret, so the default may be lost here.
-				if(m_parseObj.TryGetValue(key,out ret)) {
-					return ret;
+				string value;
+				if(m_parseObj.TryGetValue(key,out value)) {
+					return value;
 				}
 			}
 		}		

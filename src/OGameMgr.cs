@@ -104,6 +104,11 @@ public class OGameMgr : Singleton<OGameMgr>
 					m_currentPopupScene.gameObject.SetActive(true);
 				}
 				
+				// A popup shown again drops the ones stacked above it, as PushScene does with scenes.
+				while(m_popupStack.Contains(sceneName) && m_popupStack.Peek() != sceneName)
+				{
+					m_popupStack.Pop();
+				}
 				if(!m_popupStack.Contains(sceneName))
 				{
 					m_popupStack.Push(sceneName);

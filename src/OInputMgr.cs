@@ -15,7 +15,7 @@ public class OInputMgr : Singleton<OInputMgr>
 	{
 		if(IsPlatformMobile())
 		{
-			if(Input.touchCount > 0)
+			if(Input.touchCount > index)
 			{
 				return Input.GetTouch(index).position;
 			}
@@ -70,7 +70,7 @@ public class OInputMgr : Singleton<OInputMgr>
 	{
 		if(IsPlatformMobile())
 		{
-			if(Input.touchCount > 0)
+			if(Input.touchCount > index)
 			{
 				if(Input.GetTouch(index).phase == TouchPhase.Began)
 				{
@@ -128,7 +128,7 @@ public class OInputMgr : Singleton<OInputMgr>
 					
 		
 		//Raycast2d test detection
-		RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero, 1000f, Physics2D.kDefaultRaycastLayers);
+		RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero, 1000f, Singleton<OInputMgr>.Instance.m_touchLayerMask);
 		if(hit.collider != null)
 		{
 			if(hit.collider.gameObject == sprite)

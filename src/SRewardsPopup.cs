@@ -26,8 +26,9 @@ public class SRewardsPopup : OPopupScene {
 		base.Awake();
 		m_reviveToReward = 0;
 		m_returnTimer = 0;
-		// These static handlers are added in every Awake and never removed here, so more instances
-		// mean more subscriptions.
+		// The static handlers are taken off first, so however many instances wake there is one subscription.
+		OVungleHandler.DidFinishAd -= DidFinishAd;
+		OVungleHandler.DidGetIncentive -= DidGetIncentive;
 		OVungleHandler.DidFinishAd += DidFinishAd;
 		OVungleHandler.DidGetIncentive += DidGetIncentive;
 	}

@@ -40,7 +40,8 @@ public class TSVReader : MonoBehaviour {
 			}else if (t=="int"){
 				dict.Add(parts[0], int.Parse(parts[1]));
 			}else if (t=="float"){				
-				dict.Add(parts[0], float.Parse(parts[1]));
+				// Dot-decimal on every device locale.
+				dict.Add(parts[0], float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture));
 			}else{
 				dict.Add(parts[0], parts[1]);
 			}	

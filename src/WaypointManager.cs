@@ -75,7 +75,7 @@ public class WaypointManager : MonoBehaviour {
 		
 		// Casts along the character's velocity against the Walls layer only, up to 100 units.
 		RaycastHit2D hit =  Physics2D.Raycast(waypoint.pos, GameManager.instance.character.rigidbody2D.velocity, 100, 1 << LayerMask.NameToLayer("Walls") );
-		if( Vector2.Distance( waypoint.pos, hit.point ) < 0.75f ) // set the 0.75 to waypoint diameter
+		if( hit.collider != null && Vector2.Distance( waypoint.pos, hit.point ) < 0.75f ) // set the 0.75 to waypoint diameter
 		{
 			// Near a wall, the waypoint is pulled back 0.75 along a 30 degree slope: x by 0.866 *
 			// 0.75 ≈ 0.65 times direction, y by 0.375.

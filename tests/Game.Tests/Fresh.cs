@@ -11,14 +11,14 @@ using Xunit;
 
 static class Fresh
 {
-	// The remote config the tests' server hands out: the shipped one with another video reward.
+	// The remote config the tests' server hands out: the shipped one with another video reward and a float.
 	public const int SERVED_REWARDS_VIDEO = 7;
 
 	// Every HTTP GET of the run goes to the remote config stand-in, as http_proxy sends it in a run.
 	static Fresh()
 	{
 		string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "RemoteConfig.txt"));
-		text = text.Replace("REWARDS_VIDEO\t5", "REWARDS_VIDEO\t" + SERVED_REWARDS_VIDEO);
+		text = text.Replace("REWARDS_VIDEO\t5", "REWARDS_VIDEO\t" + SERVED_REWARDS_VIDEO) + "\nBANNER_SCALE\t1.5\tfloat";
 		TcpListener server = RemoteConfigServer.Serve(0, text);
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);
 	}

@@ -83,11 +83,14 @@ public class MainGameTests
 		GamePlayer.Boot("SGameScene");
 		Assert.False(AudioManager.instance.m_MusicOn);
 		Assert.True(AudioManager.instance.m_SFXOn);
+		// On 45-degree tiles the run starts along them.
+		Gm.character.bThirtyAngle = false;
 		string screen = GamePlayer.Do("press Btn_OK");
 		Assert.Contains("popup: none", screen);
 		Assert.Contains("label Score: 0", screen);
 		Assert.Equal(Gm.character.DEFAULT_SPEED + 0.2f, Gm.character.speed, 3);
-		Assert.NotEqual(Vector2.zero, Gm.character.GetComponent<Rigidbody2D>().velocity);
+		Vector2 velocity = Gm.character.GetComponent<Rigidbody2D>().velocity;
+		Assert.Equal(0.44721f, velocity.y / velocity.magnitude, 3);
 	}
 
 	[Fact]

@@ -14,6 +14,9 @@ public class ServiceTests
 		Assert.Equal(OGameConfig.WATCH_REWARDS_VALUE, config.getInt("REWARDS_VIDEO"));
 		Assert.Equal("", config.getString("NO_SUCH_KEY"));
 
+		// The served file has a dot-decimal float; a device locale with a decimal comma reads it too.
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
 		Singleton<ODownloadMgr>.Instance.enabled = true;
 		Stopwatch clock = Stopwatch.StartNew();
 		while (config.getInt("REWARDS_VIDEO") != Fresh.SERVED_REWARDS_VIDEO && clock.ElapsedMilliseconds < 10000)
@@ -21,6 +24,7 @@ public class ServiceTests
 			System.Threading.Thread.Sleep(5);
 			EngineHost.Step();
 		}
+		System.Globalization.CultureInfo.CurrentCulture = culture;
 		Assert.Equal(Fresh.SERVED_REWARDS_VIDEO, config.getInt("REWARDS_VIDEO"));
 		Assert.True(config.getBool("AD_VIDEO_VUNGLE_ENABLED"));
 	}
@@ -209,6 +213,12 @@ public class ServiceTests
 		string screen = GamePlayer.Do("press ButtonShowLb");
 		Assert.Contains("label Entry0Item: 0\nlabel Entry0Text: Test User\nlabel Entry0Price: 10\n", screen);
 		Assert.Contains("label Entry1Text: Name", screen);
+		// More players than the six entry buttons: the first six are shown.
+		for (int i = 1; i <= 6; i++) GameServices.ReportScore("YOUR_ANDROID_LEADERBOARD_ID", "player" + i, "Player " + i, i);
+		GamePlayer.Do("press ButtonRetrieveLb");
+		screen = Run(null, "press ButtonShowLb");
+		Assert.DoesNotContain("Exception", screen);
+		Assert.DoesNotContain("Text: Name", screen);
 		Assert.Contains("scene: SHome", GamePlayer.Do("press Button_Exit"));
 	}
 

@@ -82,6 +82,9 @@ public class StageTests
 		int dir = ch.direction;
 		GamePlayer.Do("press Btn_ChangeDir");
 		Assert.Equal(-dir, ch.direction);
+		// A finger held for a while turns once.
+		GamePlayer.Do("finger 0.25");
+		Assert.Equal(dir, ch.direction);
 		Assert.Contains("Speed 2.1", GamePlayer.Do("press ButtonIncrease"));
 		GamePlayer.Do("press ButtonDecrease");
 		Assert.Equal(2f, ch.speed, 3);
