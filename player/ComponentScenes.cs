@@ -47,7 +47,7 @@ static class ComponentScenes
 		return s.Trim();
 	}
 
-	// J26: the endless variant, with pooled segments and rolling walls ahead of the camera and its death popup.
+	// The endless variant, with pooled segments and rolling walls ahead of the camera and its death popup.
 	static void Endless()
 	{
 		Camera cam = Make.Camera("Main Camera");
@@ -85,7 +85,7 @@ static class ComponentScenes
 		over.m_progressObject = Make.Art("Progress", over.gameObject, 0f, -4f).gameObject;
 	}
 
-	// J27: added to GameScene: the stage walls rolling ahead of the camera and two pursuers, one each side of the runner.
+	// Added to GameScene: the stage walls rolling ahead of the camera and two pursuers, one each side of the runner.
 	static void StageWalls()
 	{
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
@@ -112,7 +112,7 @@ static class ComponentScenes
 		});
 	}
 
-	// J28: the test scenes menu: a level button for each test scene and the back-home button, read by MenuInputManager.
+	// The test scenes menu: a level button for each test scene and the back-home button, read by MenuInputManager.
 	static void TestScenesMenu()
 	{
 		Make.Camera("Main Camera");
@@ -129,7 +129,7 @@ static class ComponentScenes
 		menu.backHomeBtn.AddComponent<ButtonAnimator>();
 	}
 
-	// J28: a home screen read by HomeScreenInputManager.
+	// A home screen read by HomeScreenInputManager.
 	static void HomeScreen()
 	{
 		Make.Camera("Main Camera");
@@ -143,7 +143,7 @@ static class ComponentScenes
 		foreach (GameObject b in new[] { input.playBtn, input.quitBtn, input.settingsBtn, input.shopBtn }) b.AddComponent<ButtonAnimator>();
 	}
 
-	// J29: UI made in code through OGUIHelper: buttons that send a method to a receiver, labels with shadow and fit size, sprite-font labels, icons.
+	// UI made in code through OGUIHelper: buttons that send a method to a receiver, labels with shadow and fit size, sprite-font labels, icons.
 	static GameObject Btn(string name, GameObject panel, float x, float y, GameObject receiver, string method = "OnButtonUp")
 	{
 		GameObject b = OGUIHelper.getButton(name, Make.Sprite(name), Make.Sprite(name + "_Down"), Make.Clip("button"), method, receiver, false);
@@ -181,7 +181,7 @@ static class ComponentScenes
 		return p;
 	}
 
-	// J28: HomeManager's four panels, its buttons sent to HomeManager.OnButtonUp.
+	// HomeManager's four panels, its buttons sent to HomeManager.OnButtonUp.
 	static void Home()
 	{
 		Make.Camera("Main Camera");
@@ -206,7 +206,7 @@ static class ComponentScenes
 		Btn("Btn_DebugBack", home.DebugScene, -5f, 10f, go);
 	}
 
-	// J28: DebugManager's four panels; the shop buttons only log.
+	// DebugManager's four panels; the shop buttons only log.
 	static void DebugMenu()
 	{
 		Make.Camera("Main Camera");
@@ -228,7 +228,7 @@ static class ComponentScenes
 		foreach (GameObject p in new[] { debug.shopScene, debug.leaderboardScene, debug.rateUsScene }) Btn("Btn_Back", p, -5f, 10f, go);
 	}
 
-	// J31: the Director with its projectile pool, its saved values and the Everyplay recording buttons.
+	// The Director with its projectile pool, its saved values and the Everyplay recording buttons.
 	static void DirectorScene()
 	{
 		Make.Camera("Main Camera");

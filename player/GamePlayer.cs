@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class GamePlayer
 {
-	// Scenes by the name the code loads them by; later issues add theirs.
+	// Scenes by the name the code loads them by.
 	public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>
 	{
 		{ "SHome", MainScenes.BuildSHome },

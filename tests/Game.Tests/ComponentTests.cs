@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// J26-J31: the components in scenes of their own (and in the game scenes), driven through the player.
+// The components in scenes of their own (and in the game scenes), driven through the player.
 public class ComponentTests
 {
 	static int Active(Transform root)

@@ -15,7 +15,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J13_StageDataKeepsLocksAndStarsAcrossARestart()
+	public void StageDataKeepsLocksAndStarsAcrossARestart()
 	{
 		Fresh.Start();
 		GamePlayer.Boot("StageSelectScene");
@@ -40,7 +40,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J14_StageSelectOpensAnOpenStageAndPlaysIt()
+	public void StageSelectOpensAnOpenStageAndPlaysIt()
 	{
 		Fresh.Start();
 		string screen = GamePlayer.Boot("StageSelectScene");
@@ -72,7 +72,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J15_StageGameLabelsFollowTheButtons()
+	public void StageGameLabelsFollowTheButtons()
 	{
 		Fresh.Start();
 		Singleton<ODBMgr>.Instance.setBool(ODBKeys.FINISH_TUTORIAL, true);
@@ -111,7 +111,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J16_WinningShowsTheStarsAndOpensTheNextStage()
+	public void WinningShowsTheStarsAndOpensTheNextStage()
 	{
 		Fresh.Start();
 		GamePlayer.Boot("StageSelectScene");
@@ -140,7 +140,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J17_DeathPopupRevivesOnlyWithACheckpoint()
+	public void DeathPopupRevivesOnlyWithACheckpoint()
 	{
 		Fresh.Start();
 		GamePlayer.Boot("GameScene");
@@ -167,7 +167,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J18_InstantiateLevelStacksTheChunksAndADeathPutsThemBack()
+	public void InstantiateLevelStacksTheChunksAndADeathPutsThemBack()
 	{
 		Fresh.Start();
 		string screen = GamePlayer.Boot("StageLevel");
