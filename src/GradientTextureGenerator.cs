@@ -22,7 +22,7 @@ public class GradientTextureGenerator : MonoBehaviour {
 			for (int x=0; x<texWidth; x++) {
 				// Alpha rises from 0 at the bottom to 1 at row 128 and goes above 1 higher up. The
 				// top 9 rows are forced to 0.
-				float alpha = 1f * ((float)y*(1f/(float)(texHeight/2)));
+				float alpha = y*(1f/(texHeight/2));
 
 				if(alpha <= 0f || y > texHeight - 10 )
 				{

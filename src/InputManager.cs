@@ -31,9 +31,7 @@ public class InputManager : MonoBehaviour
 		RaycastHit2D hit = Physics2D.Raycast(uiCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 		if (hit.collider != null)
 		{
-			GameObject temp = hit.collider.gameObject;
-			
-			ButtonAnimator anim = temp.GetComponent<ButtonAnimator>();
+			ButtonAnimator anim = hit.collider.gameObject.GetComponent<ButtonAnimator>();
 			if (anim != null)
 			{
 				anim.AnimateUp();

@@ -134,8 +134,6 @@ public class LeaderboardScene : OGameScene
         // Hashtable key order is unspecified, so entries are not shown sorted by score.
         Hashtable lbEntries = Singleton<OLeaderboardMgr>.Instance.getLeaderboardEntries(m_leaderboardName);
 
-        float spacingY = 40.0f;
-
         // Writes placeholders into the first six buttons, so m_buttonList needs at least six.
         for (int i = 0; i < 6; i++)
         {

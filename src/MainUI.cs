@@ -36,7 +36,6 @@ public class MainUI : MonoBehaviour
 
     void Update()
     {
-        string deathTxt = " STEPS";
         waypointLabel.text = GameManager.instance.waypointManager.GetWaypointCountString();
         // The score is shown as a percentage, e.g. 45 becomes "45%".
         stepsLabel.text = GameManager.instance.score + "%";

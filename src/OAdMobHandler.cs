@@ -52,8 +52,7 @@ public class OAdMobHandler : Singleton<OAdMobHandler>
 
 	public bool isAdAvailable ()
 	{
-		bool b = jo.Call<bool> ("IsGooglePlayServicesAvailable", new object[]{ });
-		return b;
+		return jo.Call<bool> ("IsGooglePlayServicesAvailable", new object[]{ });
 	}
 
 	/// <summary>

@@ -25,7 +25,6 @@ public class OCameraMgr : MonoBehaviour {
 		
 		//Camera Dimensions(Width, Height in Unit)				
 		float screenHeight;
-		float PIXELS_TO_UNITS = OGameMgr.PIXELS_TO_UNITS;
 		if(Screen.orientation == ScreenOrientation.Portrait || Screen.orientation == ScreenOrientation.PortraitUpsideDown)
 			screenHeight = resolution.y;
 		else
@@ -33,9 +32,8 @@ public class OCameraMgr : MonoBehaviour {
 				
 		// Orthographic size is half the visible height in units, e.g. a 1136-pixel height at 100
 		// pixels per unit gives 5.68.
-		float ORTHOGRAPHIC_SIZE = (((screenHeight/2)/PIXELS_TO_UNITS));
 		// Needs SetupCamera to have run first, or cameraMain is null.
-		cameraMain.orthographicSize =  ORTHOGRAPHIC_SIZE;
+		cameraMain.orthographicSize = (screenHeight/2)/OGameMgr.PIXELS_TO_UNITS;
 		
 		
 	}

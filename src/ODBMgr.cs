@@ -34,8 +34,6 @@ public class ODBMgr : Singleton<ODBMgr>
 		// Whatever remote config returns is stored, even if it is lower than the device value. The
 		// stored value is only the fallback, e.g. device 5 and remote 4 leaves 4.
 		int newVersion = ORemoteConfigMgr.Instance.getInt(ODBKeys.APP_VER, m_appVer);
-		if (m_appVer < newVersion) {
-		}
 		m_appVer = newVersion;
 		// setInt also pushes the version to the cloud and saves PlayerPrefs right away.
 		setInt(ODBKeys.APP_VER, m_appVer);
@@ -67,7 +65,7 @@ public class ODBMgr : Singleton<ODBMgr>
 		string csv = string.Empty;
 		for(int i=0; i<m_dbKeys.Count; i++)
 		{
-			csv = csv + ((string)m_dbKeys[i]);
+			csv = csv + m_dbKeys[i];
 			if(i < m_dbKeys.Count - 1)
 			{
 				csv = csv + ",";

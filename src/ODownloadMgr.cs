@@ -102,10 +102,8 @@ public class ODownloadMgr : Singleton <ODownloadMgr> {
 		foreach(DownloadTask task in m_backlogTaskList){
 			
 			// A positive result means the current UTC time is strictly later than m_nextExecute.
-			int i = System.DateTime.Compare(System.DateTime.UtcNow, task.m_nextExecute);
-			
 			//NEXTEXECUTE IS EARLIER THAN TODAY'S DATE
-			if(i > 0){
+			if(System.DateTime.Compare(System.DateTime.UtcNow, task.m_nextExecute) > 0){
 				task.m_curState = DownloadState.WAITING;
 				task.m_requests = 0;
 				m_taskList.Add (task);

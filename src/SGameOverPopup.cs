@@ -102,13 +102,11 @@ public class SGameOverPopup : OPopupScene
 		// Every star is set empty; the inner loop clears stars already cleared by the outer one.
 		for(int i = 0; i < m_stars.Length; i++)
 		{
-			SpriteRenderer star = m_stars[i];
-			star.sprite = m_emptySprite;
+			m_stars[i].sprite = m_emptySprite;
 			
 			for(int j = m_stars.Length - 1; j > i; j--)
 			{
-				SpriteRenderer star2 = m_stars[j];
-				star2.sprite = m_emptySprite;
+				m_stars[j].sprite = m_emptySprite;
 			}
 		}
 	}
@@ -179,8 +177,7 @@ public class SGameOverPopup : OPopupScene
 						// index 2 fills 0, 1 and 2.
 						for(int j = 0; j < i; j++)
 						{
-							SpriteRenderer star2 = m_stars[j];
-							star2.sprite = m_starSprite;
+							m_stars[j].sprite = m_starSprite;
 						}
 						
 						if(i == m_stars.Length - 1)
@@ -195,8 +192,7 @@ public class SGameOverPopup : OPopupScene
 						
 						for(int j = m_stars.Length - 1; j > i; j--)
 						{
-							SpriteRenderer star2 = m_stars[j];
-							star2.sprite = m_emptySprite;
+							m_stars[j].sprite = m_emptySprite;
 						}
 					}
 				}
