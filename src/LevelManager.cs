@@ -170,7 +170,7 @@ public class LevelManager : Singleton<LevelManager>
 
 			count++;
 			
-			if ( count <= 0 )
+			if ( count <= COLUMN_COUNT )
 				continue;
 			
 			levelinfoTempArray.Add (d);

@@ -17,8 +17,8 @@ public class OGameMgr : Singleton<OGameMgr>
 	OPopupScene m_currentPopupScene;
 	List<OPopupScene> m_popupList;
 	
-	public static float CAMERA_SIZE = 11.35f;
-	public static int PIXELS_TO_UNITS = 100;
+	public static float CAMERA_SIZE = OGameConfig.CAMERA_SIZE;
+	public static int PIXELS_TO_UNITS = OGameConfig.PIXELS_TO_UNITS;
 	
 	// Use this for initialization
 	public void Awake () 

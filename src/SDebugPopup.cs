@@ -37,7 +37,7 @@ public class SDebugPopup : OPopupScene
             Singleton<ODBMgr>.Instance.setBool(ODBKeys.SFX_ON, true);
             Singleton<ODBMgr>.Instance.setBool(ODBKeys.MUSIC_ON, true);
             Singleton<ODBMgr>.Instance.setBool(ODBKeys.DID_RATE_US, false);
-            Singleton<ODBMgr>.Instance.setInt(ODBKeys.REVIVE_COUNT, 20);
+            Singleton<ODBMgr>.Instance.setInt(ODBKeys.REVIVE_COUNT, OGameConfig.START_REVIVES);
             Singleton<ODBMgr>.Instance.setInt(ODBKeys.BEST_SCORE, 0);
             // These keys must match "ISLIKED_" plus the network name wherever likes are stored.
             Singleton<ODBMgr>.Instance.setBool("ISLIKED_" + OFanNetwork.FACEBOOK.ToString(), false);

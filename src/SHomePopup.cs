@@ -27,7 +27,7 @@ public class SHomePopup : OPopupScene
 			Singleton<ODBMgr>.Instance.setBool(ODBKeys.SFX_ON,true);
 			Singleton<ODBMgr>.Instance.setBool(ODBKeys.MUSIC_ON,true);
 			Singleton<ODBMgr>.Instance.setBool(ODBKeys.DID_RATE_US,false);
-			Singleton<ODBMgr>.Instance.setInt(ODBKeys.REVIVE_COUNT,20);
+			Singleton<ODBMgr>.Instance.setInt(ODBKeys.REVIVE_COUNT,OGameConfig.START_REVIVES);
 			Singleton<ODBMgr>.Instance.setInt(ODBKeys.BEST_SCORE,0);
 		}
 		else
