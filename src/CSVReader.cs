@@ -7,17 +7,17 @@ public class CSVReader
 	/// Splits the text into cells at commas and line breaks. A quoted cell may hold commas and line
 	/// breaks, and "" inside quotes gives one quote. A '\r' outside quotes is dropped.
 	/// </summary>
-	public static string[] SplitCsvLine(string line)
+	public static string[] SplitCsvLine(string text)
 	{
 		List<string> cells = new List<string>();
 		StringBuilder cell = new StringBuilder();
 		bool inQuotes = false;
-		for(int i = 0; i < line.Length; i++)
+		for(int i = 0; i < text.Length; i++)
 		{
-			char c = line[i];
+			char c = text[i];
 			if(c == '"')
 			{
-				if(inQuotes && i + 1 < line.Length && line[i + 1] == '"')
+				if(inQuotes && i + 1 < text.Length && text[i + 1] == '"')
 				{
 					cell.Append(c);
 					i++;

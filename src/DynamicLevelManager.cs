@@ -135,8 +135,8 @@ public class DynamicLevelManager : Singleton<DynamicLevelManager> {
 	/// Each zone picks from a band of the valid chunk list, and the bands move toward the end of
 	/// the list as the zone goes up. Zone 2 with 20 chunks picks from 4 to 7.
 	/// </summary>
-	private int RandomizeZone(int level, int count){
-		switch(level){
+	private int RandomizeZone(int zone, int count){
+		switch(zone){
 		case 1:
 			return Random.Range(0, Mathf.FloorToInt(count * 0.2f));
 		case 2:

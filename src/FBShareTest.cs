@@ -111,11 +111,10 @@ public class FBShareTest : MonoBehaviour
 	//------------------------------------------------------------------------------------
 	private void displayPhoto()
 	{
-		// This local hides the component's gameObject property. The new object has no parent and
-		// starts at the origin.
-		GameObject gameObject = new GameObject();
-		gameObject.AddComponent("SpriteRenderer");
-		SpriteRenderer spriteRenderer = gameObject.GetComponent<SpriteRenderer>();
+		// The new object has no parent and starts at the origin.
+		GameObject photoObject = new GameObject();
+		photoObject.AddComponent("SpriteRenderer");
+		SpriteRenderer spriteRenderer = photoObject.GetComponent<SpriteRenderer>();
 		// Draws on the GUI sorting layer at order 5.
 		spriteRenderer.sortingLayerName = "GUI";
 		spriteRenderer.sortingOrder = 5;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Fades a white sprite out from the given alpha.
 /// </summary>
 public class Fader : MonoBehaviour {
-	private float m_default = 0;
+	private float m_alpha = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -13,17 +13,17 @@ public class Fader : MonoBehaviour {
 
 	public void Fade(float value){
 		GetComponent<SpriteRenderer>().color = new Color(1,1,1,value);
-		m_default = value;
+		m_alpha = value;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// A negative value stops the fade and leaves the alpha where it last was.
-		if(m_default < 0)
+		if(m_alpha < 0)
 			return;
 
-		GetComponent<SpriteRenderer>().color = new Color(1,1,1,m_default);
+		GetComponent<SpriteRenderer>().color = new Color(1,1,1,m_alpha);
 		// This is a per-frame step, not scaled by time. From 1 it reaches 0 in about 40 frames.
-		m_default -= .025f;
+		m_alpha -= .025f;
 	}
 }

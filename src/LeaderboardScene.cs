@@ -224,15 +224,15 @@ public class LeaderboardScene : OGameScene
     private void displayPhoto()
     {
         // The new object is not kept in a field, and each call creates another one.
-        GameObject _newObject = new GameObject();
-        _newObject.AddComponent("SpriteRenderer");
-        SpriteRenderer _return = _newObject.GetComponent<SpriteRenderer>();
+        GameObject photoObject = new GameObject();
+        photoObject.AddComponent("SpriteRenderer");
+        SpriteRenderer spriteRenderer = photoObject.GetComponent<SpriteRenderer>();
 
         // The GUI layer at order 5 decides where the photo draws relative to other sprites.
-        _return.sortingLayerName = "GUI";
-        _return.sortingOrder = 5;
+        spriteRenderer.sortingLayerName = "GUI";
+        spriteRenderer.sortingOrder = 5;
 
-        _return.sprite = Singleton<OFBHandler>.Instance.getFBUserPhoto();
+        spriteRenderer.sprite = Singleton<OFBHandler>.Instance.getFBUserPhoto();
     }
 
     /// <summary>

@@ -28,9 +28,9 @@ public class Level
 	private float m_currentTotalHeight;			// Not used.
 	private float m_defaultTotalHeight;			// Total height of the level as generated.
 	private int m_currentChunk;					// Not used.
-	public Level(int m_levelNumber, string[] levelDesign) 
+	public Level(int levelNumber, string[] levelDesign) 
 	{
-		this.m_levelNumber = m_levelNumber;
+		m_levelNumber = levelNumber;
 		m_levelDesign = levelDesign;
 		m_deaths = 0;
 		m_levelFinished = false;

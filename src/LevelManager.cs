@@ -113,9 +113,9 @@ public class LevelManager : Singleton<LevelManager>
 	/// Later zones draw from later parts of validChunks, so its order sets difficulty. For 10
 	/// chunks, zone 1 picks index 0–1, zone 2 picks 2–3, and zone 5 and up pick 7–9.
 	/// </summary>
-	private int RandomizeZone( int level, int count )
+	private int RandomizeZone( int zone, int count )
 	{
-		switch ( level )
+		switch ( zone )
 		{
 		case 1:
 			return Random.Range(0, Mathf.FloorToInt(count*0.2f) );

@@ -43,13 +43,13 @@ public class ODBMgr : Singleton<ODBMgr>
 	{
 		//Set up a stack of keys for passing to the cloud (they are all stored in PlayerPrefs already)
 		m_dbKeys = new ArrayList();
-		Hashtable KeyValues = ODBKeys.getInitDBValues();
-		foreach (string key in KeyValues.Keys)
+		Hashtable initValues = ODBKeys.getInitDBValues();
+		foreach (string key in initValues.Keys)
 		{
 			m_dbKeys.Add(key);
 			// Defaults only fill keys that are missing on the device. Passing false defers the
 			// save to the single sync call below.
-			initString(key, (string) KeyValues[key], false);
+			initString(key, (string) initValues[key], false);
 		}
 		
 		//Sync

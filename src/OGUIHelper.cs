@@ -112,19 +112,19 @@ public class OGUIHelper : MonoBehaviour
     {
         label = getLabel(label, text, font, hasShadow);
         Vector2 labelSize = Util.getSize(label);
-        float labelScale = 1;
+        float margin = 1;
         if (labelSize.x > fitSize.x || labelSize.y > fitSize.y)
         {
             if (labelSize.x > labelSize.y)
             {
-                float tempScale = (fitSize.x - labelScale) / label.renderer.bounds.size.x;
+                float tempScale = (fitSize.x - margin) / label.renderer.bounds.size.x;
                 // This replaces localScale rather than multiplying it. The bounds already include
                 // any earlier scale.
                 label.transform.localScale = new Vector3(tempScale, tempScale, 1);
             }
             else
             {
-                float tempScale = (fitSize.y - labelScale) / label.renderer.bounds.size.y;
+                float tempScale = (fitSize.y - margin) / label.renderer.bounds.size.y;
                 label.transform.localScale = new Vector3(tempScale, tempScale, 1);
             }
         }
@@ -263,17 +263,17 @@ public class OGUIHelper : MonoBehaviour
     {
         label = getLabel(label, text, font);
         Vector2 labelSize = Util.getSize(label);
-        float labelScale = 1;
+        float margin = 1;
         if (labelSize.x > fitSize.x || labelSize.y > fitSize.y)
         {
             if (labelSize.x > labelSize.y)
             {
-                float tempScale = (fitSize.x - labelScale) / label.renderer.bounds.size.x;
+                float tempScale = (fitSize.x - margin) / label.renderer.bounds.size.x;
                 label.transform.localScale = new Vector3(tempScale, tempScale, 1);
             }
             else
             {
-                float tempScale = (fitSize.y - labelScale) / label.renderer.bounds.size.y;
+                float tempScale = (fitSize.y - margin) / label.renderer.bounds.size.y;
                 label.transform.localScale = new Vector3(tempScale, tempScale, 1);
             }
         }
@@ -310,17 +310,17 @@ public class OGUIHelper : MonoBehaviour
 
             if (sprite != null)
             {
-                GameObject w = new GameObject();
-                w.name = c + "";
-                w.AddComponent<SpriteRenderer>();
-                SpriteRenderer renderer = w.GetComponent<SpriteRenderer>();
+                GameObject glyph = new GameObject();
+                glyph.name = c + "";
+                glyph.AddComponent<SpriteRenderer>();
+                SpriteRenderer renderer = glyph.GetComponent<SpriteRenderer>();
                 renderer.sprite = sprite;
                 renderer.sortingLayerName = "GUI";
                 // The glyph is placed in world space before it is parented, so its local offset
                 // follows from the label's position.
-                w.transform.position = new Vector3(tempX, tempY, tempZ);
-                tempX += w.renderer.bounds.size.x;
-                w.transform.parent = label.transform;
+                glyph.transform.position = new Vector3(tempX, tempY, tempZ);
+                tempX += glyph.renderer.bounds.size.x;
+                glyph.transform.parent = label.transform;
             }
         }
         return label;

@@ -28,8 +28,8 @@ public class OSpriteFont : MonoBehaviour
     public Sprite getSprite(char character)
     {
         // Sprites must be named by the decimal character code. For example, 'A' looks up "65".
-        int num = (character + "")[0];
-        string spriteName = num + "";
+        int charCode = (character + "")[0];
+        string spriteName = charCode + "";
 
         if (m_spritesDict == null)
         {

@@ -12,10 +12,10 @@ public class SRewardsClaimPopup : OPopupScene {
 	{
 		// The amount is cleared after it is added, so enabling the popup again adds nothing until
 		// a new reward is set.
-		int val = Singleton<ODBMgr>.Instance.getInt(ODBKeys.REVIVE_COUNT) + SRewardsPopup.m_reviveToReward;
+		int reviveCount = Singleton<ODBMgr>.Instance.getInt(ODBKeys.REVIVE_COUNT) + SRewardsPopup.m_reviveToReward;
 
 		m_label.UpdateLabel(""+SRewardsPopup.m_reviveToReward);
-		Singleton<ODBMgr>.Instance.setInt(ODBKeys.REVIVE_COUNT,val); 
+		Singleton<ODBMgr>.Instance.setInt(ODBKeys.REVIVE_COUNT,reviveCount); 
 		SRewardsPopup.m_reviveToReward = 0;
 		AudioManager.instance.PlayPass();
 	}

@@ -33,13 +33,13 @@ public class TSVReader : MonoBehaviour {
 				Singleton<OLogMgr>.Instance.logError("TSVReader " + rows[i] + " is invalid.");
 				continue;
 			}
-			string t = parts[2];	
-			if (t=="bool"){						
+			string typeName = parts[2];	
+			if (typeName=="bool"){						
 				// Parse throws on malformed values, ending the whole parse.
 				dict.Add(parts[0], bool.Parse(parts[1]));
-			}else if (t=="int"){
+			}else if (typeName=="int"){
 				dict.Add(parts[0], int.Parse(parts[1]));
-			}else if (t=="float"){				
+			}else if (typeName=="float"){				
 				// Dot-decimal on every device locale.
 				dict.Add(parts[0], float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture));
 			}else{
